@@ -2,12 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Fabric.Answers;
-using GooglePlayGames;
-using GooglePlayGames.BasicApi;
-using UnityEngine.SocialPlatforms;
 
 public class AdsManager : ReadXML
 {
@@ -453,6 +449,11 @@ public class AdsManager : ReadXML
                 AddCoins(500, true);
                 break;
             case RewardType.Unlock:
+                if (MenuScript.myScript)
+                {
+                    MenuScript.myScript.UnlockDinosaurWatchVideo();
+                    break;
+                }
                 int addCoins = GameHandler.ins.reward;
                 AddCoins(addCoins, true);
                 GameHandler.ins.DoublleReward();

@@ -125,8 +125,8 @@ public class DailyReward : MonoBehaviour {
 		// Indexed by the same streak day: day 3 pays totalcoinsadded[2].
 		AdsManager.Instance.AddCoins(totalcoinsadded[totaldays-1], true);
 		UpdateCoins();
-        maincam.GetComponent<Menu>().UpdateCoins();
-        maincam.GetComponent<Menu>().DailyClaim();
+        maincam.GetComponent<MenuScript>().UpdateCoins();
+        maincam.GetComponent<MenuScript>().DailyClaim();
 	}
 
 	void Check()

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using DG.Tweening;
 
 /// <summary>
 /// Picks the missions for the current level, fills the mission cards and sets the level timer from
@@ -163,7 +162,7 @@ public class ForestTaskScript : MonoBehaviour
                 if (animalno == 6)
                 { Count_Stegosaurus = number; TargetCount = TargetCount + number; }
                 if (animalno == 7)
-                { Count_Apatosaurus = 1; TargetCount = TargetCount + number; }
+                { Count_Apatosaurus = number; TargetCount = TargetCount + number; }
                 if (animalno == 8)
                 { Count_Bear = number; TargetCount = TargetCount + number; }
                 if (animalno == 9)

@@ -102,6 +102,7 @@ public class GameHandler : MonoBehaviour
 	#endregion
 
 	bool rr;
+	bool levelcompleted;
 
 	#endregion
 
@@ -196,6 +197,8 @@ public class GameHandler : MonoBehaviour
         // Saved dino stats are scaled by 10, so a saved strength of 3 gives 30.
         player.GetComponent<Common>().strength = PlayerProgress.gameData.allDinoDetails[CharacterSelection.dino - 1].strength *10;
         player.GetComponent<Common>().power = PlayerProgress.gameData.allDinoDetails[CharacterSelection.dino - 1].power * 10;
+        CheckLevelTasks();
+        CheckAINo();
     }
     #region In Game Functions
     void ShowTask()
@@ -319,9 +322,9 @@ public class GameHandler : MonoBehaviour
     void CheckLevelTasks()
     {
         ClearTasks();
-		// The row comes from the last digit and the kill count from the tens. Level 23 uses
-		// tasks[2] and asks for 3 kills.
-		int i= level%10;
+		// The row comes from the last digit, level 10 taking the tenth, and the kill count from
+		// the tens. Level 23 uses tasks[2] and asks for 3 kills.
+		int i= (level-1)%10+1;
 		int j =level / 10;
 		print (j);
 		currentTask = tasks [i-1];
@@ -532,8 +535,19 @@ public class GameHandler : MonoBehaviour
 		Invoke ("CheckRequiredTasks", 0.5f);
     }
 
+    /// <summary>
+    /// Shows the complete page once every task of the level is done. It runs once per level, as
+    /// Common queues it on every physics step in the water.
+    /// </summary>
     public void CheckRequiredTasks()
     {
+        if (levelcompleted || animalstokill > 0 || dinotokill > 0 || searchforwater || currentTask.surviveTime > 0)
+        {
+            return;
+        }
+        levelcompleted = true;
+        PlayArea.mYScript.Is_GameStarted = false;
+        ShowCompletePage();
     }
 
     void CheckRewards()

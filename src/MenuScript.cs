@@ -469,6 +469,11 @@ public class MenuScript : MonoBehaviour {
             Sound_Button.GetComponent<AudioSource>().Play();
 			Is_Btn_Store=true;
 		}
+        if (Btn_Gift.GetScreenRect().Contains(Pos)) {
+            iTween.PunchScale(Btn_Gift.gameObject, iTween.Hash("x", -0.01, "y", -0.01));
+            Sound_Button.GetComponent<AudioSource>().Play();
+			Is_Btn_Gift=true;
+		}
 		if (Btn_Home_Set.GetScreenRect().Contains(Pos)) {
             iTween.PunchScale(Btn_Home_Set.gameObject, iTween.Hash("x", -0.01, "y", -0.01));
 			Sound_Button.GetComponent<AudioSource>().Play();
@@ -949,7 +954,7 @@ public class MenuScript : MonoBehaviour {
 	/// </summary>
 	void CheckTheme()
 	{
-		
+		CharacterSelection.dino=PlayerPrefs.GetInt(MyGameprefs.SelectedDino);
 		if(PlayerPrefs.GetInt(MyGameprefs.GameTheme)==1)
 		{
 			Loading_RS.levelName="City_Theme";
@@ -2121,6 +2126,14 @@ public class MenuScript : MonoBehaviour {
 	
 	public void LoadStringFromLang()
 	{
+	}
+
+	/// <summary>
+	/// Called by DailyReward once the day's reward is paid: the menu comes in.
+	/// </summary>
+	public void DailyClaim()
+	{
+		MenuIn();
 	}
 
     /// <summary>

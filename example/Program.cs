@@ -1,0 +1,151 @@
+// The start program: does Unity's part so that the game can be played from a terminal. It builds the
+// scenes (Scenes.cs), runs frames at a fixed step and reads a player's commands from standard input,
+// one a line, until quit or the end of input. What the game and the stand-ins print goes to standard
+// output.
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityStandardAssets.CrossPlatformInput;
+
+public static class Program
+{
+	const string Help = "commands: tap NAME | tap X Y | click NAME METHOD [ARG] | key NAME SECONDS | axis NAME VALUE | wait SECONDS | pause | resume | answer TEXT | install PACKAGE | collide A B | trigger A B | show NAME | quit";
+
+	public static void Main()
+	{
+		Console.WriteLine(Help);
+		Scenes.Start();
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			if (line == "quit") break;
+			Console.WriteLine("> " + line);
+			try
+			{
+				Command(line);
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("Error: " + e.GetType().Name + ": " + e.Message);
+			}
+		}
+	}
+
+	/// <summary>Carries out one command, then runs a frame.</summary>
+	public static void Command(string line)
+	{
+		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		string rest = line.Substring(w[0].Length).Trim();
+		switch (w[0])
+		{
+			case "tap":
+				Vector3 point = w.Length == 3 ? new Vector3(float.Parse(w[1]), float.Parse(w[2]), 0) : Centre(w[1]);
+				if (point.x < 0 || point.y < 0 || point.x > Screen.width || point.y > Screen.height)
+				{
+					Console.WriteLine(rest + " is off screen");
+					return;
+				}
+				Input.SetMouse(true, point);
+				Engine.Step(Scenes.Step);
+				Input.SetMouse(false, point);
+				break;
+			case "click":
+				Click(Named(w[1]), w[2], w.Length > 3 ? w[3] : null);
+				break;
+			case "key":
+				var key = (KeyCode)Enum.Parse(typeof(KeyCode), w[1]);
+				Input.SetKey(key, true);
+				Wait(float.Parse(w[2]));
+				Input.SetKey(key, false);
+				break;
+			case "axis":
+				CrossPlatformInputManager.SetAxis(w[1], float.Parse(w[2]));
+				break;
+			case "wait":
+				Wait(float.Parse(w[1]));
+				break;
+			case "pause":
+			case "resume":
+				Engine.ApplicationPause(w[0] == "pause");
+				break;
+			case "answer":
+				CaltaVoLibHandler.Instance.Answer(rest);
+				break;
+			case "install":
+				CaltaVoLibHandler.Instance.installedPackages.Add(rest);
+				break;
+			case "collide":
+				Collide(Named(w[1]), Named(w[2]));
+				Collide(Named(w[2]), Named(w[1]));
+				break;
+			case "trigger":
+				foreach (var message in new[] { "OnTriggerEnter", "OnTriggerStay", "OnTriggerExit" })
+				{
+					Named(w[1]).SendMessage(message, Named(w[2]).GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+					Named(w[2]).SendMessage(message, Named(w[1]).GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+				}
+				break;
+			case "show":
+				Console.WriteLine(Show(Named(w[1])));
+				return;
+			default:
+				Console.WriteLine(Help);
+				return;
+		}
+		Engine.Step(Scenes.Step);
+	}
+
+	/// <summary>The object of that name, an active one first.</summary>
+	public static GameObject Named(string name)
+	{
+		var go = Engine.SceneObjects.Where(g => g.name == name).OrderBy(g => g.activeInHierarchy ? 0 : 1).FirstOrDefault();
+		if (go == null) throw new ArgumentException("no object named " + name);
+		return go;
+	}
+
+	public static void Wait(float seconds)
+	{
+		for (int i = 0; i < Math.Round(seconds / Scenes.Step); i++) Engine.Step(Scenes.Step);
+	}
+
+	static Vector3 Centre(string name)
+	{
+		Rect r = Named(name).GetComponent<GUITexture>().GetScreenRect();
+		return new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
+	}
+
+	/// <summary>A uGUI button's OnClick: the public method of that name on a script of the object.</summary>
+	static void Click(GameObject go, string method, string arg)
+	{
+		if (!go.activeInHierarchy) throw new ArgumentException(go.name + " is not active");
+		foreach (var script in go.GetComponents<MonoBehaviour>())
+		{
+			var m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+			if (m == null) continue;
+			Type type = arg == null ? null : m.GetParameters()[0].ParameterType;
+			m.Invoke(script, arg == null ? null : new[] { type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type) });
+			return;
+		}
+		throw new ArgumentException("no public method " + method + " on " + go.name);
+	}
+
+	static void Collide(GameObject a, GameObject b)
+	{
+		var contact = new ContactPoint { point = (a.transform.position + b.transform.position) / 2f };
+		a.SendMessage("OnCollisionStay", new Collision { gameObject = b, contacts = new[] { contact } }, SendMessageOptions.DontRequireReceiver);
+	}
+
+	public static string Show(GameObject go)
+	{
+		string s = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", position " + go.transform.position;
+		var texture = go.GetComponent<GUITexture>();
+		if (texture != null) s += ", colour " + texture.color + (texture.texture != null ? ", texture " + texture.texture.name : "");
+		var label = go.GetComponent<GUIText>();
+		if (label != null) s += ", colour " + label.material.color + ", text \"" + label.text + "\"";
+		var text = go.GetComponent<UnityEngine.UI.Text>();
+		if (text != null) s += ", text \"" + text.text + "\"";
+		return s;
+	}
+}

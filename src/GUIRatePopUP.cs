@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GUIRatePopUP : MonoBehaviour
+{
+	// While set, the menu ignores taps.
+	public static bool Is_PopUpon;
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class PlayArea : MonoBehaviour
+{
+	public static PlayArea mYScript;
+	public bool Is_GameStarted;
+	public Text Text_Total_Lc;
+
+	void Awake()
+	{
+		mYScript = this;
+	}
+}
