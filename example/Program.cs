@@ -4,6 +4,7 @@
 // output.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
 
@@ -28,6 +29,7 @@ public static class Program
 			}
 			catch (Exception e)
 			{
+				e = e is TargetInvocationException ? e.InnerException : e;
 				Console.WriteLine("Error: " + e.GetType().Name + ": " + e.Message);
 			}
 		}
@@ -141,7 +143,7 @@ public static class Program
 	{
 		string s = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", position " + go.transform.position;
 		var texture = go.GetComponent<GUITexture>();
-		if (texture != null) s += ", colour " + texture.color + (texture.texture != null ? ", texture " + texture.texture.name : "");
+		if (texture != null) s += (texture.enabled ? "" : ", disabled") + ", colour " + texture.color + (texture.texture != null ? ", texture " + texture.texture.name : "");
 		var label = go.GetComponent<GUIText>();
 		if (label != null) s += ", colour " + label.material.color + ", text \"" + label.text + "\"";
 		var text = go.GetComponent<UnityEngine.UI.Text>();

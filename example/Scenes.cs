@@ -28,6 +28,7 @@ public static class Scenes
 		Engine.Build(Managers);
 		SceneManager.LoadScene("Menu");
 		Engine.Step(Step);
+		Engine.Step(Step);
 	}
 
 	static void Managers()
@@ -71,6 +72,7 @@ public static class Scenes
 		}
 		At(menu.Btn_UA_Dino, 0.85f, 0.6f).color = new Color(0.5f, 0.5f, 0.5f, 0f);
 		At(menu.Btn_UA_Level, 0.85f, 0.05f).color = new Color(0.5f, 0.5f, 0.5f, 0f);
+		At(menu._lockSymbol, 0.45f, 0.5f);
 		At(menu.Btn_Yes, 0.4f, 0.4f);
 		At(menu.Btn_No, 0.6f, 0.4f);
 		foreach (var full in new[] { menu.BG_Layer, menu.BG_Layer1, menu.BlackPNG_Menu })
@@ -263,7 +265,7 @@ public static class Scenes
 		foreach (var f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
 		{
 			object v = f.GetValue(script);
-			if (f.FieldType.IsArray)
+			if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1)
 			{
 				var old = v as Array ?? Array.CreateInstance(f.FieldType.GetElementType(), 0);
 				var a = Array.CreateInstance(f.FieldType.GetElementType(), sizes.TryGetValue(f.Name, out int n) ? n : old.Length);
@@ -288,7 +290,7 @@ public static class Scenes
 		if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(64, 64) { name = name };
 		if (type == typeof(Sprite)) return Sprite.Create(new Texture2D(64, 64) { name = name }, new Rect(0, 0, 64, 64), Vector2.zero);
 		if (type == typeof(AudioClip)) return new AudioClip { name = name };
-		if (type == typeof(string)) return name;
+		if (type == typeof(string)) return "";
 		if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
 		return type.IsValueType ? Activator.CreateInstance(type) : null;
 	}
