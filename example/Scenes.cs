@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public static class Scenes
 {
 	/// <summary>The fixed frame step, in seconds.</summary>
-	public const float Step = 1f / 30f;
+	public const float Step = 0.02f;
 
 	/// <summary>Registers every scene, builds the managers that live across scenes, as a first scene
 	/// that is never loaded again would hold them, then loads the Menu.</summary>

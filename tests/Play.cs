@@ -1,6 +1,9 @@
 // The tests' way in: a new game built by the start program's scene builders, driven by the
 // commands a player types.
+using System;
+using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -17,14 +20,42 @@ public static class Play
 		SettingsPage.sound = true;
 		Loading_RS.levelName = "Forest_Final";
 		MoreGamesPopupHandler.isInstallingMoreGames = false;
-		Random.InitState(1);
+		GUIRatePopUP.Is_PopUpon = false;
+		AudioListener.volume = 1f;
+		UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Vertical", 0f);
+		UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Horizontal", 0f);
+		UnityEngine.Random.InitState(1);
 		Scenes.Start();
+	}
+
+	/// <summary>A new game, then the Loading scene takes the player into this level of the forest
+	/// (or the city), as the menu's Play does.</summary>
+	public static GameHandler Level(int level, string scene = "Forest_Final")
+	{
+		NewGame();
+		PlayerProgress.gameData.forestUnlockedLevels = level;
+		PlayerProgress.gameData.cityUnlockedLevels = level;
+		Loading_RS.levelName = scene;
+		SceneManager.LoadScene("Loading");
+		Do("wait 1");
+		return GameHandler.ins;
 	}
 
 	/// <summary>Any command of the start program, e.g. "tap Btn_Play" or "wait 2".</summary>
 	public static void Do(params string[] commands)
 	{
 		foreach (var command in commands) Program.Command(command);
+	}
+
+	/// <summary>What the game and the stand-ins print while the commands run.</summary>
+	public static string Printed(params string[] commands)
+	{
+		var saved = Console.Out;
+		var output = new StringWriter();
+		Console.SetOut(output);
+		try { Do(commands); }
+		finally { Console.SetOut(saved); }
+		return output.ToString();
 	}
 
 	public static GameObject Named(string name) { return Program.Named(name); }
