@@ -94,7 +94,6 @@ public static class Scenes
 		daily.daytex = Enumerable.Range(0, 7).Select(i => new GameObject("daytex" + i, typeof(Image), typeof(Button)).GetComponent<Image>()).ToArray();
 		daily.totalcoinsadded = new[] { 100, 200, 300, 400, 500, 750, 1000 };
 		Fill(daily);
-		daily.thisobj.SetActive(false);
 		daily.menuobj.SetActive(false);
 
 		Fill(new GameObject("MenuAdHandler").AddComponent<MenuAdHandler>());
@@ -163,6 +162,7 @@ public static class Scenes
 		gh.timertext = new GameObject("timertext", typeof(Text)).GetComponent<Text>();
 		gh.timertext.transform.parent = new GameObject("timer").transform;
 		gh.timertext.transform.parent.gameObject.SetActive(false);
+		gh.soundobj = new GameObject("soundobj", typeof(Image));
 		gh.canims = Enumerable.Range(0, 3).Select(i => new GameObject("canims" + i, typeof(Button))).ToArray();
 		gh.completeobj = new GameObject("completeobj");
 		gh.completeobj.SetActive(false);

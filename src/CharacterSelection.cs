@@ -151,6 +151,9 @@ public class CharacterSelection:MonoBehaviour {
 		buys[1].SetActive(true);
 		buys[2].SetActive(true);
 		buys[3].SetActive(true);
+		for(int i=0;i<4;i++) {
+			buys[i].GetComponent<Button>().enabled=true;
+		}
 		for(int i=0;i<charcters.Length;i++) {
 			charcters[i].SetActive(false);
 		}

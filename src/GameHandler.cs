@@ -536,12 +536,12 @@ public class GameHandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the complete page once every task of the level is done. It runs once per level, as
-    /// Common queues it on every physics step in the water.
+    /// Shows the complete page once every task of the level is done, unless the level has failed.
+    /// It runs once per level, as Common queues it on every physics step in the water.
     /// </summary>
     public void CheckRequiredTasks()
     {
-        if (levelcompleted || animalstokill > 0 || dinotokill > 0 || searchforwater || currentTask.surviveTime > 0)
+        if (levelcompleted || GameTimerHandler.myScript.Is_LevelFail || animalstokill > 0 || dinotokill > 0 || searchforwater || currentTask.surviveTime > 0)
         {
             return;
         }

@@ -63,7 +63,7 @@ public class ReadXML : MonoBehaviour
 	public string[] achievementIDs = new string[]
 	{
 		"achievement_4_levels", "achievement_dino_2", "achievement_7_levels", "achievement_dino_3", "achievement_9_levels",
-		"achievement_dino_5", "achievement_11_levels", "achievement_dino_7", "achievement_15_levels", "achievement_10_dinos"
+		"achievement_dino_5", "achievement_11_levels", "achievement_dino_7", "achievement_15_levels", "achievement_dinos"
 	};
 	public string discountshow = "0";
 	public float levelFailAdDelay = 1;

@@ -2,6 +2,7 @@
 // commands a player types.
 using System;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -25,6 +26,7 @@ public static class Play
 		UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Vertical", 0f);
 		UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Horizontal", 0f);
 		UnityEngine.Random.InitState(1);
+		typeof(AdmobHandler).GetField("VideoAdLoadStatusEvent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Scenes.Start();
 	}
 
