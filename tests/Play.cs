@@ -50,12 +50,15 @@ public static class Play
 	}
 
 	/// <summary>What the game and the stand-ins print while the commands run.</summary>
-	public static string Printed(params string[] commands)
+	public static string Printed(params string[] commands) { return Printed(() => Do(commands)); }
+
+	/// <summary>What is printed while the action runs.</summary>
+	public static string Printed(Action action)
 	{
 		var saved = Console.Out;
 		var output = new StringWriter();
 		Console.SetOut(output);
-		try { Do(commands); }
+		try { action(); }
 		finally { Console.SetOut(saved); }
 		return output.ToString();
 	}

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -16,20 +15,10 @@ public class ServiceTests
 		return Play.Named(name).GetComponent<Text>().text;
 	}
 
-	static string Out(Action action)
-	{
-		var saved = Console.Out;
-		var output = new StringWriter();
-		Console.SetOut(output);
-		try { action(); }
-		finally { Console.SetOut(saved); }
-		return output.ToString();
-	}
-
 	// The next start on the same phone: what was saved is kept.
 	static string Restart()
 	{
-		return Out(() => { Engine.Reset(); Scenes.Start(); Play.Do("wait 1"); });
+		return Play.Printed(() => { Engine.Reset(); Scenes.Start(); Play.Do("wait 1"); });
 	}
 
 	static void Open(string scene)
@@ -47,7 +36,7 @@ public class ServiceTests
 	public void CoinsAddedShowOnTheMenuWithAToast()
 	{
 		Play.NewGame();
-		string printed = Out(() => Ads.AddCoins(300, true));
+		string printed = Play.Printed(() => Ads.AddCoins(300, true));
 		Assert.Equal("Coins : 300 ", Text("CoinsText"));
 		Assert.Contains("[Toast] 300 Cash added successfully", printed);
 	}
@@ -56,7 +45,7 @@ public class ServiceTests
 	public void CoinsAddedShowOnEveryOpenScreenAndToastOnlyWhenAskedForMoreThanNothing()
 	{
 		Play.Level(1);
-		Assert.DoesNotContain("[Toast]", Out(() => { Ads.AddCoins(250); Ads.AddCoins(0, true); }));
+		Assert.DoesNotContain("[Toast]", Play.Printed(() => { Ads.AddCoins(250); Ads.AddCoins(0, true); }));
 		Assert.Equal("250", Text("ccoinstext"));
 		Assert.Equal("250", Text("fcoinstext"));
 		Open("CharacterSelection");
@@ -158,12 +147,12 @@ public class ServiceTests
 		Assert.DoesNotContain("quits", Play.Printed("answer no"));
 		Ads.ShowAlertDialog("Quit?", "Yes", "No", AlertType.Quit);
 		Assert.Contains("[App] the game quits", Play.Printed("answer yes"));
-		Assert.DoesNotContain("[Dialog]", Out(() => { Ads.ShowShareDialog(3); Ads.ShowRateDialog(4); }));
+		Assert.DoesNotContain("[Dialog]", Play.Printed(() => { Ads.ShowShareDialog(3); Ads.ShowRateDialog(4); }));
 		Ads.ShowRateDialog(3);
 		Play.Do("answer no");
 		Assert.Equal(0, Data.coins);
 		Play.Do("click AdsManager ShowRateDialog", "answer yes");
-		Assert.DoesNotContain("[Dialog]", Out(() => { Ads.ShowRateDialog(); Ads.ShowRateDialog(5); Ads.RateGame(); }));
+		Assert.DoesNotContain("[Dialog]", Play.Printed(() => { Ads.ShowRateDialog(); Ads.ShowRateDialog(5); Ads.RateGame(); }));
 		for (int i = 0; i < 2; i++)
 		{
 			Ads.ShowShareDialog(2);
@@ -232,7 +221,7 @@ public class ServiceTests
 	{
 		Play.NewGame();
 		Play.Do("wait 2");
-		Func<ReachedPage, string> page = p => Out(() => Ads.SetStatus(p));
+		Func<ReachedPage, string> page = p => Play.Printed(() => Ads.SetStatus(p));
 		Assert.DoesNotContain("shown", page(ReachedPage.Menu) + page(ReachedPage.InGame));
 		Assert.Contains("AdMob interstitial shown", page(ReachedPage.LevelComplete));
 		AdmobHandler.Instance.hasAd = false;
@@ -307,7 +296,7 @@ public class ServiceTests
 	[Fact]
 	public void TheInstallIsCountedUntilItSucceeds()
 	{
-		Assert.Contains("Download count couldn't be increased", Out(Play.NewGame));
+		Assert.Contains("Download count couldn't be increased", Play.Printed(Play.NewGame));
 		Assert.False(PlayerPrefs.HasKey("CountIncreasedOnInstall"));
 		Assert.Contains("Download count couldn't be increased", Restart());
 		PlayerPrefs.SetString("CountIncreasedOnInstall", "Increased");
@@ -321,7 +310,7 @@ public class ServiceTests
 		Data.forestUnlockedLevels = 3;
 		Data.allDinoDetails[1].unlockStatus = 1;
 		PlayGameServicesHandler.Instance.SaveData();
-		string printed = Out(Ads.CheckAchievements);
+		string printed = Play.Printed(Ads.CheckAchievements);
 		Assert.Contains("[Sign-in] Achievement achievement_4_levels progress 100", printed);
 		Assert.Contains("[Sign-in] Achievement achievement_dino_2 progress 100", printed);
 		Assert.DoesNotContain("achievement_7_levels", printed);
@@ -331,7 +320,7 @@ public class ServiceTests
 	public void EachAchievementNeedsItsCount()
 	{
 		Play.NewGame();
-		Func<string> reported = () => string.Join(" ", Out(Ads.CheckAchievements).Split(' ').Where(w => w.StartsWith("achievement_")));
+		Func<string> reported = () => string.Join(" ", Play.Printed(Ads.CheckAchievements).Split(' ').Where(w => w.StartsWith("achievement_")));
 		Data.forestUnlockedLevels = 8;
 		Data.cityUnlockedLevels = 6;
 		for (int i = 0; i < 9; i++) Data.allDinoDetails[i].unlockStatus = 1;
