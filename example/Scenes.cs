@@ -100,9 +100,10 @@ public static class Scenes
 		Fill(new GameObject("SettingsPage").AddComponent<SettingsPage>());
 		var cams = Fill(new GameObject("CamScript").AddComponent<CamScript>());
 		At(cams.Btn_Cam, 0.93f, 0.9f);
+		var views = new[] { cams.CamAtPos1, cams.CamAtPos2, cams.CamAtPos3, cams.CamAtPos4 };
 		for (int i = 0; i < 4; i++)
 		{
-			new[] { cams.CamAtPos1, cams.CamAtPos2, cams.CamAtPos3, cams.CamAtPos4 }[i].transform.localPosition = new Vector3(i * 2f, 1f, -10f);
+			views[i].transform.localPosition = new Vector3(i * 2f, 1f, -10f);
 		}
 	}
 
@@ -121,8 +122,7 @@ public static class Scenes
 		cs.strengthobj = Parent("strengthobj", 10);
 		cs.powerobj = Parent("powerobj", 10);
 		cs.speedobj = Parent("speedobj", 10);
-		cs.selectbutton = Parent("selectbutton", 3);
-		cs.selectbutton.AddComponent<Image>();
+		cs.selectbutton = Parent("selectbutton", 3, typeof(Image));
 		foreach (Transform label in cs.selectbutton.GetComponentsInChildren<Transform>().Skip(1)) label.gameObject.AddComponent<Text>();
 		cs.buys = Enumerable.Range(0, 4).Select(i => new GameObject("buys" + i, typeof(Image), typeof(Button))).ToArray();
 		cs.characternames = new[] { "T Rex", "Raptor", "Velociraptor", "Iguanadon", "Pterodactyl", "Scorpians", "T Rex 2", "Godzilla", "Gorrila", "Dragon" };
@@ -167,6 +167,7 @@ public static class Scenes
 		gh.completeobj = new GameObject("completeobj");
 		gh.completeobj.SetActive(false);
 		Fill(gh.completeobj.AddComponent<LevelWin_Page>());
+		var player = gh.player = new GameObject("Player", typeof(Rigidbody), typeof(Collider)) { tag = "Dinos" };
 		Fill(gh, "helps", 3, "lcobjs", 11, "lfobjs", 3);
 		foreach (var hidden in new[] { gh.failobj, gh.lifeobj, gh.shopanel, gh.helps[1], gh.helps[2] })
 		{
@@ -181,8 +182,6 @@ public static class Scenes
 		water.GetComponent<Collider>().isTrigger = true;
 		water.transform.position = new Vector3(0, 0, 30f);
 
-		var player = new GameObject("Player", typeof(Rigidbody), typeof(Collider)) { tag = "Dinos" };
-		player.transform.position = gh.startpos.transform.position;
 		var models = Enumerable.Range(0, city ? 1 : 10).Select(i => new GameObject("MyDino" + i, typeof(Animator), typeof(Animation), typeof(Collider)) { tag = "Dino" }).ToArray();
 		foreach (var model in models)
 		{

@@ -86,7 +86,7 @@ public class iTween : MonoBehaviour
 	void Begin()
 	{
 		running = true;
-		foreach (var other in GetComponents().Where(t => t != this && t.running && t.kind == kind))
+		foreach (var other in gameObject.GetComponents<iTween>().Where(t => t != this && t.running && t.kind == kind))
 		{
 			Destroy(other);
 			other.enabled = false;
@@ -113,8 +113,6 @@ public class iTween : MonoBehaviour
 				break;
 		}
 	}
-
-	iTween[] GetComponents() { return gameObject.components.OfType<iTween>().Where(c => !c.destroyed).ToArray(); }
 
 	float Alpha()
 	{
