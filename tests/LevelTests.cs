@@ -343,6 +343,17 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void AnApatosaurusMissionCountsEveryTarget()
+	{
+		Play.Level(6);
+		var missions = ForestTaskScript.myScript;
+		var card = missions.tasks[missions.nos.IndexOf(7)].transform.GetChild(0).GetComponent<Text>();
+		Assert.Equal("Kill 2 animals", card.text);
+		Play.Do("click GameHandler InGameActions ShowTask");
+		Assert.Equal("0/2", card.text);
+	}
+
+	[Fact]
 	public void EarlyLevelsHaveFixedMissionsAndTheTargetSetsTheTime()
 	{
 		for (int level = 1; level <= 5; level++)
