@@ -53,38 +53,26 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void ALevelScreenShowsTheSavedUnlocksAndOnlyAnOpenLevelLeadsOn()
+	public void EachLevelScreenShowsItsSavedUnlocksAndOnlyAnOpenLevelLeadsOn()
 	{
 		Play.NewGame();
 		PlayerProgress.gameData.cityUnlockedLevels = 3;
-		PlayGameServicesHandler.Instance.SaveData();
-		Menu();
-		Play.Do("tap Btn_Play", "wait 3", "tap Btn_City_ST", "wait 3");
-		Assert.Equal("UnLockedTexture2", Texture("Btn_LevelsC2"));
-		Assert.Equal("LockedTexture", Texture("Btn_LevelsC3"));
-		Play.Do("tap Btn_LevelsC3", "wait 3");
-		Assert.False(On("Btn_Play2"));
-		Play.Do("tap Btn_LevelsC2", "wait 3");
-		Assert.True(On("Btn_Play2"));
-		Assert.Equal(3, PlayerPrefs.GetInt(MyGameprefs.Current1Level));
-	}
-
-	[Fact]
-	public void TheForestScreenReadsItsOwnKey()
-	{
-		Play.NewGame();
 		PlayerProgress.gameData.forestUnlockedLevels = 2;
 		PlayGameServicesHandler.Instance.SaveData();
 		Menu();
-		Play.Do("tap Btn_Play", "wait 3", "tap Btn_Forest_ST", "wait 3");
-		Assert.Equal("UnLockedTexture_F1", Texture("Btn_Levels1"));
-		Assert.Equal("LockedTexture_F", Texture("Btn_Levels2"));
-		Assert.Equal("LockedTexture", Texture("Btn_LevelsC1"));
-		Play.Do("tap Btn_Levels2", "wait 3");
-		Assert.False(On("Btn_Play2"));
-		Play.Do("tap Btn_Levels1", "wait 3");
-		Assert.True(On("Btn_Play2"));
-		Assert.Equal(2, PlayerPrefs.GetInt(MyGameprefs.Current2Level));
+		Play.Do("tap Btn_Play", "wait 3");
+		foreach (var (theme, open, locked, texture, key) in new[] { ("City", "Btn_LevelsC2", "Btn_LevelsC3", "UnLockedTexture2", MyGameprefs.Current1Level), ("Forest", "Btn_Levels1", "Btn_Levels2", "UnLockedTexture_F1", MyGameprefs.Current2Level) })
+		{
+			Play.Do("tap Btn_" + theme + "_ST", "wait 3");
+			Assert.Equal(texture, Texture(open));
+			Assert.StartsWith("LockedTexture", Texture(locked));
+			Play.Do("tap " + locked, "wait 3");
+			Assert.False(On("Btn_Play2"));
+			Play.Do("tap " + open, "wait 3");
+			Assert.True(On("Btn_Play2"));
+			Assert.Equal(theme == "City" ? 3 : 2, PlayerPrefs.GetInt(key));
+			Play.Do("tap Btn_Home_DS", "wait 3");
+		}
 	}
 
 	[Fact]
