@@ -79,14 +79,16 @@ public static class Program
 				CaltaVoLibHandler.Instance.installedPackages.Add(rest);
 				break;
 			case "collide":
-				Collide(Named(w[1]), Named(w[2]));
-				Collide(Named(w[2]), Named(w[1]));
+				GameObject a = Named(w[1]), b = Named(w[2]);
+				Collide(a, b);
+				Collide(b, a);
 				break;
 			case "trigger":
+				GameObject first = Named(w[1]), second = Named(w[2]);
 				foreach (var message in new[] { "OnTriggerEnter", "OnTriggerStay", "OnTriggerExit" })
 				{
-					Named(w[1]).SendMessage(message, Named(w[2]).GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
-					Named(w[2]).SendMessage(message, Named(w[1]).GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+					first.SendMessage(message, second.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
+					second.SendMessage(message, first.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 				}
 				break;
 			case "show":
