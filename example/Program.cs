@@ -1,7 +1,7 @@
 // The start program: does Unity's part so that the game can be played from a terminal. It builds the
 // scenes (Scenes.cs), runs frames at a fixed step and reads a player's commands from standard input,
 // one a line, until quit or the end of input. What the game and the stand-ins print goes to standard
-// output.
+// output. Its arguments, WIDTH HEIGHT, set the screen's size (1280 x 800 if not given).
 using System;
 using System.Linq;
 using System.Reflection;
@@ -10,12 +10,17 @@ using UnityStandardAssets.CrossPlatformInput;
 
 public static class Program
 {
-	const string Help = "commands: tap NAME | tap X Y | click NAME METHOD [ARG] | key NAME SECONDS | axis NAME VALUE | wait SECONDS | pause | resume | answer TEXT | install PACKAGE | collide A B | trigger A B | show NAME | quit";
+	const string Help = "commands: tap NAME | tap X Y | click NAME METHOD [ARG] | key NAME SECONDS | axis NAME VALUE | wait SECONDS | pause | resume | answer TEXT | install PACKAGE | collide A B | trigger A B | show NAME | restart | quit";
 
-	public static void Main()
+	public static void Main(string[] args)
 	{
+		if (args.Length == 2)
+		{
+			Screen.width = int.Parse(args[0]);
+			Screen.height = int.Parse(args[1]);
+		}
 		Console.WriteLine(Help);
-		Scenes.Start();
+		Restart();
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -94,11 +99,32 @@ public static class Program
 			case "show":
 				Console.WriteLine(Show(Named(w[1])));
 				return;
+			case "restart":
+				Restart();
+				break;
 			default:
 				Console.WriteLine(Help);
 				return;
 		}
 		Engine.Step(Scenes.Step);
+	}
+
+	/// <summary>The player quits and starts the game again: what PlayerPrefs saved is kept, everything
+	/// else is as at a first start.</summary>
+	public static void Restart()
+	{
+		Engine.Reset();
+		CharacterSelection.dino = 1;
+		CharacterSelection.reachedupgrade = 1;
+		SettingsPage.sound = true;
+		Loading_RS.levelName = "Forest_Final";
+		MoreGamesPopupHandler.isInstallingMoreGames = false;
+		GUIRatePopUP.Is_PopUpon = false;
+		AudioListener.volume = 1f;
+		CrossPlatformInputManager.SetAxis("Vertical", 0f);
+		CrossPlatformInputManager.SetAxis("Horizontal", 0f);
+		typeof(AdmobHandler).GetField("VideoAdLoadStatusEvent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Scenes.Start();
 	}
 
 	/// <summary>The object of that name, an active one first.</summary>
@@ -120,19 +146,28 @@ public static class Program
 		return new Vector3(r.x + r.width / 2, r.y + r.height / 2, 0);
 	}
 
-	/// <summary>A uGUI button's OnClick: the public method of that name on a script of the object.</summary>
+	/// <summary>A uGUI button's OnClick: nothing unless a Button on the object can be pressed; then the
+	/// public method of that name on a script of the object, else on another script of the scene (the
+	/// OnClick's target), else on the GameObject itself.</summary>
 	static void Click(GameObject go, string method, string arg)
 	{
-		if (!go.activeInHierarchy) throw new ArgumentException(go.name + " is not active");
-		foreach (var script in go.GetComponents<MonoBehaviour>())
+		var button = go.GetComponent<UnityEngine.UI.Button>();
+		if (button != null && !(go.activeInHierarchy && button.enabled && button.interactable))
 		{
-			var m = script.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
-			if (m == null) continue;
-			Type type = arg == null ? null : m.GetParameters()[0].ParameterType;
-			m.Invoke(script, arg == null ? null : new[] { type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type) });
+			Console.WriteLine(go.name + " is disabled");
 			return;
 		}
-		throw new ArgumentException("no public method " + method + " on " + go.name);
+		if (!go.activeInHierarchy) throw new ArgumentException(go.name + " is not active");
+		var scripts = go.GetComponents<MonoBehaviour>().Concat(Engine.SceneObjects.SelectMany(g => g.GetComponents<MonoBehaviour>()));
+		foreach (var target in scripts.Cast<object>().Concat(new[] { go }))
+		{
+			var m = target.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == (arg == null ? 0 : 1));
+			if (m == null) continue;
+			Type type = arg == null ? null : m.GetParameters()[0].ParameterType;
+			m.Invoke(target, arg == null ? null : new[] { type.IsEnum ? Enum.Parse(type, arg) : Convert.ChangeType(arg, type) });
+			return;
+		}
+		throw new ArgumentException("no public method " + method + " for " + go.name);
 	}
 
 	static void Collide(GameObject a, GameObject b)
@@ -145,11 +180,21 @@ public static class Program
 	{
 		string s = go.name + ": " + (go.activeInHierarchy ? "active" : "inactive") + ", position " + go.transform.position;
 		var texture = go.GetComponent<GUITexture>();
-		if (texture != null) s += (texture.enabled ? "" : ", disabled") + ", colour " + texture.color + (texture.texture != null ? ", texture " + texture.texture.name : "");
+		if (texture != null) s += (texture.enabled ? "" : ", disabled") + ", colour " + texture.color + (texture.texture != null ? ", texture " + texture.texture.name : "") + ", size " + texture.pixelInset.width + " x " + texture.pixelInset.height;
 		var label = go.GetComponent<GUIText>();
 		if (label != null) s += ", colour " + label.material.color + ", text \"" + label.text + "\"";
 		var text = go.GetComponent<UnityEngine.UI.Text>();
 		if (text != null) s += ", text \"" + text.text + "\"";
+		var image = go.GetComponent<UnityEngine.UI.Image>();
+		if (image != null) s += ", fill " + image.fillAmount.ToString("0.00");
+		var button = go.GetComponent<UnityEngine.UI.Button>();
+		if (button != null && !(button.enabled && button.interactable)) s += ", can't be pressed";
+		var filter = go.GetComponent<MeshFilter>();
+		if (filter != null && filter.mesh != null) s += filter.mesh.combined == null ? ", mesh " + filter.mesh.name : ", mesh combining " + string.Join(", ", filter.mesh.combined.Select(c => c.mesh.name));
+		var body = go.GetComponent<Rigidbody>();
+		if (body != null) s += ", velocity " + body.velocity;
+		var sound = go.GetComponent<AudioSource>();
+		if (sound != null && sound.isPlaying) s += ", playing " + sound.clip.name;
 		return s;
 	}
 }

@@ -95,6 +95,10 @@ public static class Scenes
 		daily.totalcoinsadded = new[] { 100, 200, 300, 400, 500, 750, 1000 };
 		Fill(daily);
 		daily.menuobj.SetActive(false);
+		foreach (var day in daily.daytex)
+		{
+			day.transform.parent = daily.thisobj.transform;
+		}
 
 		Fill(new GameObject("MenuAdHandler").AddComponent<MenuAdHandler>());
 		Fill(new GameObject("SettingsPage").AddComponent<SettingsPage>());
@@ -194,8 +198,11 @@ public static class Scenes
 		jaw.transform.parent = player.transform;
 		Fill(player.AddComponent<CommonPlayer>()).jaw = jaw;
 		var p = Fill(player.AddComponent<Player>());
-		p.eatbutton.SetActive(false);
-		p.drinkbutton.SetActive(false);
+		foreach (var button in new[] { p.eatbutton, p.drinkbutton })
+		{
+			button.AddComponent<Button>();
+			button.SetActive(false);
+		}
 		if (city)
 		{
 			player.AddComponent<DinoController>().startpos = gh.startpos;

@@ -108,6 +108,8 @@ public class CharacterSelectionTests
 		Assert.Equal("Get more 10% for 1175 cash", cs.totaltitletext.text);
 		Act("Continue");
 		Assert.Equal("0111U", Buyable(cs));
+		Assert.Contains("buys0 is disabled", Play.Printed("click buys0 CharacterSelectionActions Buy1"));
+		Assert.False(cs.buypopup.activeSelf);
 		Act("Right");
 		Assert.Equal("1111U", Buyable(cs));
 	}

@@ -191,11 +191,12 @@ public class MenuTests
 		Play.NewGame();
 		var daily = Daily(1, 2, 1);
 		Assert.True(daily.daytex[2].GetComponent<Button>().interactable);
-		Play.Do("click DailyReward Claim", "wait 3");
+		Play.Do("click daytex2 Claim");
+		Assert.Contains("daytex2 is disabled", Play.Printed("click daytex2 Claim", "wait 3"));
 		Assert.Equal(300, PlayerProgress.gameData.coins);
 		Assert.True(daily.menuobj.activeSelf && !daily.thisobj.activeSelf);
 		daily = Daily(0, 3, PlayerPrefs.GetInt("RewardClaimed"));
-		Assert.False(daily.thisobj.activeSelf);
+		Assert.Contains("daytex2 is disabled", Play.Printed("click daytex2 Claim", "wait 3"));
 		Assert.Equal(300, PlayerProgress.gameData.coins);
 	}
 

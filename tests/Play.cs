@@ -2,7 +2,6 @@
 // commands a player types.
 using System;
 using System.IO;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -14,20 +13,9 @@ public static class Play
 	/// <summary>A first start: nothing saved, the managers built and the Menu loaded.</summary>
 	public static void NewGame()
 	{
-		Engine.Reset();
 		PlayerPrefs.DeleteAll();
-		CharacterSelection.dino = 1;
-		CharacterSelection.reachedupgrade = 1;
-		SettingsPage.sound = true;
-		Loading_RS.levelName = "Forest_Final";
-		MoreGamesPopupHandler.isInstallingMoreGames = false;
-		GUIRatePopUP.Is_PopUpon = false;
-		AudioListener.volume = 1f;
-		UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Vertical", 0f);
-		UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Horizontal", 0f);
 		UnityEngine.Random.InitState(1);
-		typeof(AdmobHandler).GetField("VideoAdLoadStatusEvent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		Scenes.Start();
+		Program.Restart();
 	}
 
 	/// <summary>A new game, then the Loading scene takes the player into this level of the forest

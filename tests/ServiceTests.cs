@@ -18,7 +18,7 @@ public class ServiceTests
 	// The next start on the same phone: what was saved is kept.
 	static string Restart()
 	{
-		return Play.Printed(() => { Engine.Reset(); Scenes.Start(); Play.Do("wait 1"); });
+		return Play.Printed("restart", "wait 1");
 	}
 
 	static void Open(string scene)
