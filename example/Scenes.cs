@@ -155,8 +155,10 @@ public static class Scenes
 			new Task { animalMode = true },
 			new Task { dinoMode = true },
 		};
-		gh.aidino = Enumerable.Range(0, 10).Select(i => Creature("aidino" + i)).ToArray();
-		gh.aianimals = Enumerable.Range(0, 10).Select(i => Creature("aianimals" + i)).ToArray();
+		var dinos = new[] { "Prasaaurolophs", "Ankylosaurus", "Stegosaurus", "Apatosaurus" };
+		var animals = new[] { "Stag", "Zebra", "Sheep", "Bear", "Cow" };
+		gh.aidino = Enumerable.Range(0, 10).Select(i => Engine.Prefab(Creature(dinos[i % 4]))).ToArray();
+		gh.aianimals = Enumerable.Range(0, 10).Select(i => Engine.Prefab(Creature(i < 5 ? animals[i] : "aianimals" + i))).ToArray();
 		gh.aiposholder = new GameObject("aiposholder");
 		for (int i = 0; i < 50; i++)
 		{
@@ -207,7 +209,7 @@ public static class Scenes
 		{
 			player.AddComponent<DinoController>().startpos = gh.startpos;
 			Fill(new GameObject("CityTaskScript").AddComponent<CityTaskScript>());
-			Fill(new GameObject("DinoCollider").AddComponent<DinoCollider>());
+			Fill(player.AddComponent<DinoCollider>());
 			timer.mf_LevelCompleteTimer = 120f;
 			return;
 		}
@@ -216,7 +218,11 @@ public static class Scenes
 		ctrl.startpos = gh.startpos;
 		ctrl.Sound_FootStep = new GameObject("Sound_FootStep", typeof(AudioSource));
 		ctrl.Sound_FootStep.GetComponent<AudioSource>().clip = new AudioClip { name = "footstep", length = 0.4f };
-		Fill(new GameObject("DinoCollider_F").AddComponent<DinoCollider_F>());
+		Fill(player.AddComponent<DinoCollider_F>());
+		for (int i = 0; i < 3; i++)
+		{
+			Creature("Tree").transform.position = new Vector3(i * 20f - 20f, 0, 40f);
+		}
 		var tasks = new GameObject("ForestTaskScript").AddComponent<ForestTaskScript>();
 		tasks.tasks = Enumerable.Range(0, 7).Select(i => Parent("tasks" + i, 1, typeof(Image), typeof(RectTransform))).ToArray();
 		foreach (var card in tasks.tasks)
@@ -252,14 +258,14 @@ public static class Scenes
 		rocks.AddComponent<ExampleClass>();
 	}
 
-	/// <summary>A creature prefab: tagged AI, with its behaviour, body and a model as first child.</summary>
+	/// <summary>A creature: tagged AI, with its behaviour (standing), body and a model as first child.</summary>
 	static GameObject Creature(string name)
 	{
 		var ai = new GameObject(name, typeof(Animator), typeof(Rigidbody), typeof(Collider), typeof(UnityEngine.AI.NavMeshAgent)) { tag = "AI" };
 		new GameObject("model").transform.parent = ai.transform;
 		Fill(ai.AddComponent<Common>());
 		ai.AddComponent<AIBehaviour>().colliders = new[] { ai.GetComponent<Collider>() };
-		return Engine.Prefab(ai);
+		return ai;
 	}
 
 	/// <summary>Sets each public field of the script that is still empty to a blank placeholder;
@@ -268,7 +274,7 @@ public static class Scenes
 	{
 		var sizes = new Dictionary<string, int>();
 		for (int i = 0; i + 1 < lengths.Length; i += 2) sizes[(string)lengths[i]] = (int)lengths[i + 1];
-		foreach (var f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+		foreach (var f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
 			object v = f.GetValue(script);
 			if (f.FieldType.IsArray && f.FieldType.GetArrayRank() == 1)

@@ -168,14 +168,14 @@ public class LevelTests
 	public void AllTasksDoneShowsTheCompletePageOnceWithItsRewards()
 	{
 		var level = Play.Level(3);
-		DinoCollider_F.myScript.ScoreInGame = 120;
+		KillAndEat(First(level.dinolist));
 		string printed = Play.Printed("click Player Eat", "trigger MyDino0 Water", "wait 1.5");
 		Assert.False(level.completeobj.activeSelf);
 		printed += Play.Printed("wait 1", "click Player Eat", "trigger MyDino0 Water", "wait 3");
 		Assert.True(level.completeobj.activeSelf);
 		Assert.InRange(level.timebonus, 50, 199);
-		Assert.Equal(120 + level.timebonus, PlayerProgress.gameData.coins);
-		Assert.Equal((120 + level.timebonus).ToString(), level.taskrewardtext.text);
+		Assert.Equal(100 + level.timebonus, PlayerProgress.gameData.coins);
+		Assert.Equal(("100", level.timebonus.ToString(), (100 + level.timebonus).ToString()), (level.rewardtext.text, level.timebonustext.text, level.taskrewardtext.text));
 		Assert.Equal(4, PlayerPrefs.GetInt("Level"));
 		Assert.Contains("[Sign-in] Score " + PlayerProgress.gameData.coins + " for leaderboard", printed);
 		Assert.Contains("[Sign-in] Achievement achievement_4_levels", printed);
@@ -291,13 +291,14 @@ public class LevelTests
 	public void AVideoDoublesTheRewardOnTheCompletePage()
 	{
 		var level = Play.Level(3);
-		DinoCollider_F.myScript.ScoreInGame = 120;
+		KillAndEat(First(level.animallist));
 		Drink();
 		int coins = PlayerProgress.gameData.coins;
-		Assert.Contains("[Toast] 120 Cash added successfully", Play.Printed("click GameHandler InGameActions Reward2"));
-		Assert.Equal(coins + 120, PlayerProgress.gameData.coins);
-		Assert.Equal("240", level.rewardtext.text);
-		Assert.False(level.canims[1].GetComponent<Button>().interactable);
+		Assert.Contains("[Toast] 100 Cash added successfully", Play.Printed("click canims1 InGameActions Reward2"));
+		Assert.Equal(coins + 100, PlayerProgress.gameData.coins);
+		Assert.Equal("200", level.rewardtext.text);
+		Assert.Contains("canims1 is disabled", Play.Printed("click canims1 InGameActions Reward2"));
+		Assert.Equal(coins + 100, PlayerProgress.gameData.coins);
 	}
 
 	[Fact]
@@ -337,9 +338,18 @@ public class LevelTests
 		var card = Play.Named("tasks0_0").GetComponent<Text>();
 		Assert.Equal("Destroy 2 trees", card.text);
 		Assert.Equal(90f, GameTimerHandler.myScript.mf_LevelCompleteTimer);
-		DinoCollider_F.myScript.Count_Tree = 1;
-		Play.Do("click GameHandler InGameActions ShowTask");
+		Play.Named("Tree").GetComponent<Common>().health = 1;
+		Play.Do("collide Player Tree", "click Player Attack", "collide Player Tree", "collide Player Tree", "click GameHandler InGameActions ShowTask");
 		Assert.Equal("1/2", card.text);
+		Assert.Equal("100", DinoCollider_F.myScript.Text_ScoreInGame.text);
+		var level = Play.Level(1);
+		card = Play.Named("tasks0_0").GetComponent<Text>();
+		foreach (var (kind, shown) in new[] { ("Stegosaurus", "0/1"), ("Ankylosaurus", "1/1") })
+		{
+			KillAndEat(Play.Named(level.dinolist.First(d => d.name.StartsWith(kind)).name));
+			Play.Do("click GameHandler InGameActions ShowTask", "click GameHandler InGameActions HideTask");
+			Assert.Equal(shown, card.text);
+		}
 	}
 
 	[Fact]
@@ -378,12 +388,11 @@ public class LevelTests
 	public void TheCompletePageShowsTheScoresAndNextSavesTheNextLevel()
 	{
 		var level = Play.Level(3);
-		PlayArea.mYScript.Text_Total_Lc.text = "300";
-		DinoCollider_F.myScript.Text_ScoreInGame.text = "120";
+		KillAndEat(First(level.animallist));
 		Drink();
 		var page = level.completeobj.GetComponent<LevelWin_Page>();
-		Assert.Equal("Score: 120", page.Text_Score_Lc.text);
-		Assert.Equal("Total Score: 300", page.Text_Total_Lc.text);
+		Assert.Equal("Score: 100", page.Text_Score_Lc.text);
+		Assert.Equal("Total Score: 100", page.Text_Total_Lc.text);
 		Play.Do("click completeobj Next_Pressed");
 		Assert.Equal(4, PlayerPrefs.GetInt(MyGameprefs.Current2Level));
 		Assert.Equal("LC", PlayerPrefs.GetString(MyGameprefs.FromGame));
@@ -411,9 +420,9 @@ public class LevelTests
 		Assert.Equal("", PlayerPrefs.GetString(MyGameprefs.FromGame));
 		Assert.False(PlayerPrefs.HasKey(MyGameprefs.Current2Level));
 		level = Play.Level(3, "City_Theme");
-		DinoCollider.myScript.Text_ScoreInGame.text = "77";
+		KillAndEat(First(level.dinolist));
 		Drink();
-		Assert.Equal("Score: 77", level.completeobj.GetComponent<LevelWin_Page>().Text_Score_Lc.text);
+		Assert.Equal("Score: 100", level.completeobj.GetComponent<LevelWin_Page>().Text_Score_Lc.text);
 		Play.Do("click completeobj Next_Pressed");
 		Assert.Equal(4, PlayerPrefs.GetInt(MyGameprefs.Current1Level));
 		Assert.Equal("LC", PlayerPrefs.GetString(MyGameprefs.FromGame));
