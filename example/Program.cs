@@ -3,6 +3,7 @@
 // one a line, until quit or the end of input. What the game and the stand-ins print goes to standard
 // output. Its arguments, WIDTH HEIGHT, set the screen's size (1280 x 800 if not given).
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -10,6 +11,9 @@ using UnityStandardAssets.CrossPlatformInput;
 
 public static class Program
 {
+	// The pairs of objects in each other's trigger: a trigger command takes the first in, the next out.
+	static readonly List<(GameObject, GameObject)> inside = new List<(GameObject, GameObject)>();
+
 	const string Help = "commands: tap NAME | tap X Y | click NAME METHOD [ARG] | key NAME SECONDS | axis NAME VALUE | wait SECONDS | pause | resume | answer TEXT | install PACKAGE | collide A B | trigger A B | show NAME | restart | quit";
 
 	public static void Main(string[] args)
@@ -90,7 +94,9 @@ public static class Program
 				break;
 			case "trigger":
 				GameObject first = Named(w[1]), second = Named(w[2]);
-				foreach (var message in new[] { "OnTriggerEnter", "OnTriggerStay", "OnTriggerExit" })
+				bool leaving = inside.Remove((first, second));
+				if (!leaving) inside.Add((first, second));
+				foreach (var message in leaving ? new[] { "OnTriggerStay", "OnTriggerExit" } : new[] { "OnTriggerEnter", "OnTriggerStay" })
 				{
 					first.SendMessage(message, second.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);
 					second.SendMessage(message, first.GetComponent<Collider>(), SendMessageOptions.DontRequireReceiver);

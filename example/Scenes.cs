@@ -16,7 +16,8 @@ public static class Scenes
 	public const float Step = 0.02f;
 
 	/// <summary>Registers every scene, builds the managers that live across scenes, as a first scene
-	/// that is never loaded again would hold them, then loads the Menu.</summary>
+	/// that is never loaded again would hold them, then loads the Menu and runs the frames in which
+	/// the scripts start and the settings and the menu's ad are read.</summary>
 	public static void Start()
 	{
 		Engine.RegisterScene("Menu", Menu);
@@ -27,8 +28,10 @@ public static class Scenes
 		Engine.RegisterScene("City_Theme", () => Level(true));
 		Engine.Build(Managers);
 		SceneManager.LoadScene("Menu");
-		Engine.Step(Step);
-		Engine.Step(Step);
+		for (int i = 0; i < 3; i++)
+		{
+			Engine.Step(Step);
+		}
 	}
 
 	static void Managers()
@@ -46,7 +49,9 @@ public static class Scenes
 		m.AddComponent<CaltaVoLibHandler>();
 		m.AddComponent<BigCodeLibHandler>();
 		m.AddComponent<SocialButtonEvents>();
-		Fill(m.AddComponent<MoreGamesPopupHandler>()).MoreGameButton.transform.parent = m.transform;
+		var offer = Fill(m.AddComponent<MoreGamesPopupHandler>()).MoreGameButton;
+		offer.AddComponent<Button>();
+		offer.transform.parent = m.transform;
 	}
 
 	static void Menu()
@@ -188,15 +193,16 @@ public static class Scenes
 		water.GetComponent<Collider>().isTrigger = true;
 		water.transform.position = new Vector3(0, 0, 30f);
 
+		var jaw = new GameObject("jaw");
 		var models = Enumerable.Range(0, city ? 1 : 10).Select(i => new GameObject("MyDino" + i, typeof(Animator), typeof(Animation), typeof(Collider)) { tag = "Dino" }).ToArray();
 		foreach (var model in models)
 		{
 			model.transform.parent = player.transform;
 			model.SetActive(city);
 			Fill(model.AddComponent<Common>());
+			model.AddComponent<CommonPlayer>().jaw = jaw;
 		}
 		Fill(player.AddComponent<Common>());
-		var jaw = new GameObject("jaw");
 		jaw.transform.parent = player.transform;
 		Fill(player.AddComponent<CommonPlayer>()).jaw = jaw;
 		var p = Fill(player.AddComponent<Player>());

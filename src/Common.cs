@@ -46,7 +46,7 @@ public class Common:MonoBehaviour {
 		}
 		// Invoke fires WaterDrank after 1 s. It is queued again on every physics step that the
 		// trigger stays active, so the task check can run several times.
-		if(gameObject.tag=="Dino"&&anim.GetInteger("Eat")==1) {
+		if(col.gameObject.layer==4&&gameObject.tag=="Dino"&&anim.GetInteger("Eat")==1) {
 			handler.GetComponent<GameHandler>().searchforwater=false;
 			Invoke("WaterDrank",1f);
 		}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 public class LevelSelection : MonoBehaviour
@@ -15,6 +16,23 @@ public class LevelSelection : MonoBehaviour
 	void Start()
 	{
 		UpdateCoins();
+		// Only the unlocked forest levels can be pressed.
+		for (int i = 0; i < levelButtons.Length; i++)
+		{
+			levelButtons[i].interactable = i < PlayerProgress.gameData.forestUnlockedLevels;
+		}
+	}
+
+	// A level button's OnClick: on to choosing the dino; the forest's highest unlocked level is played.
+	public void Level_Pressed()
+	{
+		Loading_RS.levelName = "Forest_Final";
+		SceneManager.LoadScene("CharacterSelection");
+	}
+
+	public void Back()
+	{
+		SceneManager.LoadScene("Menu");
 	}
 
 	public void UpdateCoins()

@@ -299,6 +299,7 @@ public class MenuScript : MonoBehaviour {
 		}
 
         AdsManager.Instance.SetStatusWithDelay(ReachedPage.Menu, 1.5f, 0);
+        GPlusButtonHandler.Instance.Show();
         isOneTime = false;
     }
 	
@@ -347,6 +348,10 @@ public class MenuScript : MonoBehaviour {
 	/// </summary>
 	void Update ()
     {
+        // The phone's back key asks whether to quit.
+        if (Input.GetKeyDown(KeyCode.Escape)) {
+            AdsManager.Instance.ShowAlertDialog("Do you want to quit the game?", "Yes", "No", AlertType.Quit);
+        }
         if (Input.GetMouseButtonDown (0) && !GUIRatePopUP.Is_PopUpon) {
 			if(Is_PopUp==false)
 			{

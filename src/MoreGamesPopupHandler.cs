@@ -23,4 +23,17 @@ public class MoreGamesPopupHandler : MonoBehaviour
 	{
 		_instance = this;
 	}
+
+	// The button shows while AdsManager has a game to offer.
+	void Update()
+	{
+		MoreGameButton.SetActive(!string.IsNullOrEmpty(AdsManager.Instance.currentPackageMoreGame));
+	}
+
+	// MoreGameButton's OnClick: the player goes to the store to install the offered game.
+	public void InstallMoreGame()
+	{
+		isInstallingMoreGames = true;
+		Application.OpenURL("market://details?id=" + AdsManager.Instance.currentPackageMoreGame);
+	}
 }

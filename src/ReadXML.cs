@@ -131,6 +131,10 @@ public class ReadXML : MonoBehaviour
 			}
 		}
 		Debug.Log("Settings loaded");
+
+		WWW image = new WWW(Application.streamingAssetsPath + "/" + root["menuAdImage"].InnerText);
+		yield return image;
+		MenuAdHandler.Instance.Enable(image.texture);
 	}
 
 	// Texts of the child elements of a list element.

@@ -3,6 +3,7 @@
 // size are set by the host (the start program or a test); Debug.Log and print go to standard
 // output; OpenURL and Quit print what they would do.
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
@@ -18,18 +19,19 @@ namespace UnityEngine
 		public static int frameCount { get; internal set; }
 	}
 
-	public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { UpArrow, DownArrow, LeftArrow, RightArrow, Escape }
 
 	public static class Input
 	{
 		static bool held, wasHeld;
-		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), lastKeys = new HashSet<KeyCode>();
 		public static Vector3 mousePosition { get; private set; }
 
 		public static bool GetMouseButtonDown(int button) { return button == 0 && held && !wasHeld; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && !held && wasHeld; }
 		public static bool GetMouseButton(int button) { return button == 0 && held; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !lastKeys.Contains(key); }
 
 		/// <summary>For the host: the mouse button (or a touch) held or not, at a screen point.</summary>
 		public static void SetMouse(bool down, Vector3 position)
@@ -45,12 +47,18 @@ namespace UnityEngine
 			else keys.Remove(key);
 		}
 
-		internal static void EndFrame() { wasHeld = held; }
+		internal static void EndFrame()
+		{
+			wasHeld = held;
+			lastKeys.Clear();
+			lastKeys.UnionWith(keys);
+		}
 
 		internal static void Reset()
 		{
 			held = wasHeld = false;
 			keys.Clear();
+			lastKeys.Clear();
 		}
 	}
 
@@ -109,9 +117,18 @@ namespace UnityEngine
 	{
 		public string text;
 		public string error;
+		readonly string url;
+		byte[] bytes;
+
+		/// <summary>The PNG file read: a texture of the width and height its header holds.</summary>
+		public Texture2D texture
+		{
+			get { return new Texture2D(BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20))) { name = Path.GetFileNameWithoutExtension(url) }; }
+		}
 
 		public WWW(string url)
 		{
+			this.url = url;
 			try
 			{
 				if (url.StartsWith("http://") || url.StartsWith("https://"))
@@ -123,7 +140,12 @@ namespace UnityEngine
 						if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
 					}
 				}
-				else text = File.ReadAllText(url.StartsWith("file://") ? new Uri(url).LocalPath : url);
+				else
+				{
+					string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
+					text = File.ReadAllText(path);
+					bytes = File.ReadAllBytes(path);
+				}
 			}
 			catch (Exception e)
 			{

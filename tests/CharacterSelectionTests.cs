@@ -173,6 +173,12 @@ public class CharacterSelectionTests
 		Open();
 		Act("Back");
 		Assert.Equal("LevelSelection", Application.loadedLevelName);
+		Assert.Contains("levelButtons1 is disabled", Play.Printed("click levelButtons1 Level_Pressed"));
+		Play.Do("click levelButtons0 Level_Pressed", "wait 0.1");
+		Assert.Equal("CharacterSelection", Application.loadedLevelName);
+		Act("Back");
+		Play.Do("click LevelSelection Back", "wait 0.1");
+		Assert.Equal("Menu", Application.loadedLevelName);
 		var cs = Open();
 		Act("Store", "Right", "Back", "Buy1");
 		Assert.True(cs.shopanel.activeSelf);

@@ -160,6 +160,11 @@ public class LevelTests
 		var level = Play.Level(16);
 		Play.Do("trigger MyDino0 Water", "wait 1");
 		Assert.True(level.searchforwater);
+		var prey = First(level.animallist);
+		prey.GetComponent<Common>().health = 1;
+		Play.Do($"collide Player {prey.name}", "click Player Attack", $"collide Player {prey.name}", "wait 1", "click eatbutton Eat", $"trigger MyDino0 {prey.name}", "wait 1.5");
+		Assert.True(level.searchforwater);
+		Assert.False(prey.transform.GetChild(0).gameObject.activeSelf);
 		Play.Do("click Player Eat", "trigger MyDino0 Water", "wait 1");
 		Assert.False(level.searchforwater);
 	}

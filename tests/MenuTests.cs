@@ -225,16 +225,16 @@ public class MenuTests
 	public void TheMenuAdShowsClosesIntoTheMenuAndOpensItsStorePage()
 	{
 		Play.NewGame();
-		var tex = new Texture2D(300, 200) { name = "house ad" };
-		MenuAdHandler.Instance.Enable(tex);
-		Assert.Equal("house ad", MenuAdHandler.Instance.menuAdBg.sprite.name);
+		var ad = MenuAdHandler.Instance.menuAdBg.sprite;
+		Assert.Equal(("MenuAd", 512f, 256f), (ad.name, ad.rect.width, ad.rect.height));
 		Assert.True(Play.Named("MenuAdHandler").activeSelf);
 		var menu = MenuScript.myScript;
 		Play.Do("click MenuAdHandler Close", "wait 1.9");
 		Assert.Same(menu, MenuScript.myScript);
 		Play.Do("wait 0.2");
 		Assert.NotSame(menu, MenuScript.myScript);
-		MenuAdHandler.Instance.Enable(tex);
+		Assert.False(Play.Named("MenuAdHandler").activeSelf);
+		Play.Do("restart");
 		Assert.Contains("[Browser] opens https://example.com/games/dinoracer", Play.Printed("click MenuAdHandler ClickOnAd"));
 		Assert.False(Play.Named("MenuAdHandler").activeSelf);
 	}

@@ -143,9 +143,9 @@ public class ServiceTests
 	public void DialogAnswersDoTheirOwnThingAndBonusesArePaidOnce()
 	{
 		Play.NewGame();
-		Ads.ShowAlertDialog("Quit?", "Yes", "No", AlertType.Quit);
+		Assert.Equal(1, Count(Play.Printed("key Escape 0.1"), "[Dialog]"));
 		Assert.DoesNotContain("quits", Play.Printed("answer no"));
-		Ads.ShowAlertDialog("Quit?", "Yes", "No", AlertType.Quit);
+		Play.Do("key Escape 0.1");
 		Assert.Contains("[App] the game quits", Play.Printed("answer yes"));
 		Assert.DoesNotContain("[Dialog]", Play.Printed(() => { Ads.ShowShareDialog(3); Ads.ShowRateDialog(4); }));
 		Ads.ShowRateDialog(3);
@@ -251,8 +251,8 @@ public class ServiceTests
 	public void APromotedGameInstalledIsPaidOnResume()
 	{
 		Play.NewGame();
-		MoreGamesPopupHandler.isInstallingMoreGames = true;
-		string printed = Play.Printed("pause", "install com.example.dinoracer", "resume");
+		Assert.Contains("[Browser] opens market://details?id=com.example.dinoracer", Play.Printed("click MoreGameButton InstallMoreGame"));
+		string printed = Play.Printed("pause", "install com.example.dinoracer", "resume", "resume");
 		Assert.Equal(1000, Data.coins);
 		Assert.Contains("[Toast] Thank you for installing, You have earned 1000 coins", printed);
 		Assert.Equal("com.example.dinoracer", PlayerPrefs.GetString(ReadXML.DOWNLOADED_GAMES));
@@ -263,19 +263,14 @@ public class ServiceTests
 	public void OnlyAnInstallMadeWhileAwayIsPaidAndEachGameOnce()
 	{
 		Play.NewGame();
-		MoreGamesPopupHandler.isInstallingMoreGames = true;
-		Play.Do("resume", "install com.example.dinoracer", "resume");
+		Play.Do("click MoreGameButton InstallMoreGame", "resume", "install com.example.dinoracer", "resume");
 		Assert.Equal(0, Data.coins);
-		for (int i = 0; i < 2; i++)
-		{
-			MoreGamesPopupHandler.isInstallingMoreGames = true;
-			Play.Do("resume");
-		}
+		Play.Do("click MoreGameButton InstallMoreGame", "resume");
 		Assert.Equal(1000, Data.coins);
+		Assert.Contains("MoreGameButton is disabled", Play.Printed("click MoreGameButton InstallMoreGame"));
 		Restart();
 		Assert.Equal("com.example.junglerun", Ads.currentPackageMoreGame);
-		MoreGamesPopupHandler.isInstallingMoreGames = true;
-		Play.Do("install com.example.junglerun", "resume");
+		Play.Do("click MoreGameButton InstallMoreGame", "install com.example.junglerun", "resume");
 		Assert.Equal("com.example.dinoracer#com.example.junglerun", PlayerPrefs.GetString(ReadXML.DOWNLOADED_GAMES));
 		Assert.Equal(2000, Data.coins);
 	}
@@ -359,25 +354,17 @@ public class ServiceTests
 	}
 
 	[Fact]
-	public void ThePlusOneButtonShowsAndHides()
+	public void ThePlusOneButtonShowsInTheMenuHidesOnOtherScenesAndIsRefreshedOnlyWhileShown()
 	{
-		Play.NewGame();
-		Assert.Contains("[+1] +1 button shown for https://market.android.com/details?id=com.example.dinosaurhunting (", Play.Printed("click AdsManager Show"));
-		Assert.Contains("[+1] +1 button hidden", Play.Printed("click AdsManager Hide"));
-	}
-
-	[Fact]
-	public void ThePlusOneButtonIsMadeOnceHiddenOnSceneLoadsAndRefreshedOnlyWhileShown()
-	{
-		Play.NewGame();
-		string printed = Play.Printed("click AdsManager Show", "click AdsManager Create", "click AdsManager Show", "resume");
-		Assert.Equal(1, Count(printed, "shown for"));
-		Assert.Equal(1, Count(printed, "refreshed"));
-		Assert.DoesNotContain("refreshed", Play.Printed("click AdsManager Hide", "resume"));
-		Play.Do("click AdsManager Show");
+		Assert.Contains("[+1] +1 button shown for https://market.android.com/details?id=com.example.dinosaurhunting (", Play.Printed(Play.NewGame));
+		Assert.Contains("refreshed", Play.Printed("resume"));
 		SceneManager.LoadScene("CharacterSelection");
-		printed = Play.Printed("wait 0.1", "resume");
+		string printed = Play.Printed("wait 0.1", "resume");
 		Assert.Contains("hidden", printed);
 		Assert.DoesNotContain("refreshed", printed);
+		SceneManager.LoadScene("Menu");
+		printed = Play.Printed("wait 0.1");
+		Assert.Contains("[+1] +1 button shown", printed);
+		Assert.DoesNotContain("shown for", printed);
 	}
 }
