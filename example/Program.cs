@@ -120,6 +120,7 @@ public static class Program
 	public static void Restart()
 	{
 		Engine.Reset();
+		inside.Clear();
 		CharacterSelection.dino = 1;
 		CharacterSelection.reachedupgrade = 1;
 		SettingsPage.sound = true;

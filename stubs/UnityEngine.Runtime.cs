@@ -142,9 +142,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
-					text = File.ReadAllText(path);
-					bytes = File.ReadAllBytes(path);
+					bytes = File.ReadAllBytes(url.StartsWith("file://") ? new Uri(url).LocalPath : url);
+					using (var reader = new StreamReader(new MemoryStream(bytes))) text = reader.ReadToEnd();
 				}
 			}
 			catch (Exception e)
