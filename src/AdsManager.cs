@@ -420,7 +420,7 @@ public class AdsManager : ReadXML
 
         if (isUnityVideoOnTop)
         {
-            if ((type != RewardType.None && !UnityVideoHandler.Instance.ShowRewardedAd()) ||
+            if (type != RewardType.None ? !UnityVideoHandler.Instance.ShowRewardedAd() :
                 !UnityVideoHandler.Instance.ShowSkippableAd())
             {
                 if (!VungleAdsHandler.Instance.ShowRewardAd())

@@ -62,6 +62,12 @@ public class Common:MonoBehaviour {
 		// s.
 		if(col.gameObject.transform.root.gameObject.tag=="AI"&&anim.GetInteger("Eat")==1&&!eat) {
 			eat=true;
+			if(handler.GetComponent<GameHandler>().dinolist.Contains(col.transform.root.gameObject)) {
+				handler.GetComponent<GameHandler>().ReduceDinoCount();
+			}
+			if(handler.GetComponent<GameHandler>().animallist.Contains(col.transform.root.gameObject)) {
+				handler.GetComponent<GameHandler>().ReduceAnimalCount();
+			}
 			Player.ins.eatbutton.SetActive(false);
 			aiaftereat=col.transform.root.gameObject;
 			Destroy(col.gameObject.GetComponent<Rigidbody>());

@@ -63,7 +63,7 @@ public class DinoCtrl_F : MonoBehaviour
         if ((Input.GetKey(KeyCode.UpArrow)) || (CrossPlatformInputManager.GetAxis("Vertical") > 0.1f))
         {
             WalkForward();
-            if (!Sound_FootStep.GetComponent<AudioSource>().isPlaying)
+            if (!Sound_FootStep.GetComponent<AudioSource>().isPlaying && !IsInvoking("FootStep"))
             {
                 Invoke("FootStep", 0.1f);
             }

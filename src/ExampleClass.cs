@@ -17,6 +17,7 @@ public class ExampleClass : MonoBehaviour
 			// Parts are baked in world space, so the result only lines up if this object has an
 			// identity world transform.
 			combine[i].transform = meshFilters[i].transform.localToWorldMatrix;
+			meshFilters[i].gameObject.active = false;
 		}
 		
 		transform.GetComponent<MeshFilter>().mesh = new Mesh();

@@ -488,6 +488,7 @@ public class GameHandler : MonoBehaviour
 			Invoke ("HomePage",0.5f);
 		}
 		if (name1 == "Next") {
+			Time.timeScale = 1;
 			Invoke ("NextPage",0.5f);
 		}
 		if (name1 == "Share") {
@@ -716,7 +717,7 @@ public class GameHandler : MonoBehaviour
 			AdsManager.Instance.SetStatusWithDelay(ReachedPage.LevelComplete, AdsManager.Instance.levelCompleteAdDelay, 0);
 		}
 		// rr limits the share and rate dialogs to once per GameHandler instance.
-		if (!rr) {
+		if (!rr && AdsManager.Instance) {
 			rr = true;
 			AdsManager.Instance.ShowShareDialog (level);
 			AdsManager.Instance.ShowRateDialog (level);

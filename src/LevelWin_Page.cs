@@ -78,6 +78,7 @@ public class LevelWin_Page : MonoBehaviour
 
     public void Next_Pressed()
     {
+		Time.timeScale = 1;
 		if(Application.loadedLevelName == "City_Theme")
 		{
 			// City ends at level 25 and Forest at 10; after the last level the menu opens and the

@@ -388,7 +388,7 @@ public class MenuScript : MonoBehaviour {
 		if(Is_MoveToDs==true)
 		{
 			MyGameCam.transform.localPosition=Vector3.Lerp(MyGameCam.transform.localPosition,Pos_AtDS.transform.position,Time.deltaTime*1f);
-			MyGameCam.transform.localEulerAngles=Vector3.Lerp(MyGameCam.transform.localEulerAngles,Pos_AtDS.transform.localEulerAngles,Time.deltaTime*1f);
+			MyGameCam.transform.localRotation=Quaternion.Lerp(MyGameCam.transform.localRotation,Pos_AtDS.transform.localRotation,Time.deltaTime*1f);
 			// This Invoke is queued again on every frame while the flag stays set. The first one
 			// to fire clears the flag and ends the approach after about 5 seconds.
 			Invoke("CamMoveFalse",5f);
@@ -406,7 +406,7 @@ public class MenuScript : MonoBehaviour {
 		if(Is_MoveToMenu==true)
 		{
 			MyGameCam.transform.localPosition=Vector3.Lerp(MyGameCam.transform.localPosition,Pos_AtMenu.transform.position,Time.deltaTime*2f);
-			MyGameCam.transform.localEulerAngles=Vector3.Lerp(MyGameCam.transform.localEulerAngles,Pos_AtMenu.transform.localEulerAngles,Time.deltaTime*2f);
+			MyGameCam.transform.localRotation=Quaternion.Lerp(MyGameCam.transform.localRotation,Pos_AtMenu.transform.localRotation,Time.deltaTime*2f);
 		}
 
 	}
@@ -1068,7 +1068,7 @@ public class MenuScript : MonoBehaviour {
             AdsManager.Instance.ShowRewardedVideo(RewardType.Coins);
         }
 
-		if(VideoBTNs[1].GetComponent<GUITexture>().GetScreenRect().Contains(Input.mousePosition) && VideoBTNs[0].gameObject.activeSelf)
+		if(VideoBTNs[1].GetComponent<GUITexture>().GetScreenRect().Contains(Input.mousePosition) && VideoBTNs[1].gameObject.activeSelf)
         {
             iTween.PunchScale(VideoBTNs[1].gameObject, iTween.Hash("x", -0.01, "y", -0.01));
             Sound_Button.GetComponent<AudioSource>().Play();
@@ -1765,6 +1765,7 @@ public class MenuScript : MonoBehaviour {
 	{
 		canclick=false;
 		Is_MoveToDs=false;
+		CancelInvoke("CamMoveFalse");
 		Is_MoveToMenu=true;
 		delay=0;
 		for (int i=0; i <= 4; i++) {

@@ -129,11 +129,11 @@ public class RoamAnim1 : MonoBehaviour
         {
             if (TowardsDino)
             {
-                TowardsDino = true;
+                TowardsDino = false;
             }
             else
             {
-                TowardsDino = false;
+                TowardsDino = true;
             }
         }
     }

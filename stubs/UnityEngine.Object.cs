@@ -390,6 +390,7 @@ namespace UnityEngine
 
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.target == this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
+		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => i.target == this && i.method == methodName); }
 
 		/// <summary>Runs the routine at once up to its first yield, as Unity does.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine)

@@ -164,6 +164,7 @@ public class LevelTests
 		prey.GetComponent<Common>().health = 1;
 		Play.Do($"collide Player {prey.name}", "click Player Attack", $"collide Player {prey.name}", "wait 1", "click eatbutton Eat", $"trigger MyDino0 {prey.name}", "wait 1.5");
 		Assert.True(level.searchforwater);
+		Assert.Equal(1, level.animalstokill);
 		Assert.False(prey.transform.GetChild(0).gameObject.activeSelf);
 		Play.Do("click Player Eat", "trigger MyDino0 Water", "wait 1");
 		Assert.False(level.searchforwater);
@@ -274,7 +275,7 @@ public class LevelTests
 		Assert.Same(level, GameHandler.ins);
 		Play.Do("click GameHandler LifeClose", "click GameHandler InGameActions Retry", "wait 1");
 		Assert.NotSame(level, GameHandler.ins);
-		Play.Do("click GameHandler InGameActions Next", "wait 1");
+		Play.Do("click GameHandler InGameActions Pause", "wait 0.6", "click GameHandler InGameActions Next", "wait 1");
 		Assert.Equal("CharacterSelection", Application.loadedLevelName);
 		Play.Level(1);
 		Play.Do("click GameHandler InGameActions Home", "wait 1");
@@ -398,7 +399,8 @@ public class LevelTests
 		var page = level.completeobj.GetComponent<LevelWin_Page>();
 		Assert.Equal("Score: 100", page.Text_Score_Lc.text);
 		Assert.Equal("Total Score: 100", page.Text_Total_Lc.text);
-		Play.Do("click completeobj Next_Pressed");
+		Play.Do("click GameHandler InGameActions Pause", "wait 0.6", "click completeobj Next_Pressed");
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(4, PlayerPrefs.GetInt(MyGameprefs.Current2Level));
 		Assert.Equal("LC", PlayerPrefs.GetString(MyGameprefs.FromGame));
 		Play.Do("wait 1");
@@ -505,5 +507,6 @@ public class LevelTests
 		Play.Level(1);
 		var mesh = Play.Named("ExampleClass").GetComponent<MeshFilter>().mesh;
 		Assert.Equal(new[] { "ExampleClass mesh", "ExampleClass_0 mesh", "ExampleClass_1 mesh" }, mesh.combined.Select(c => c.mesh.name));
+		Assert.Equal(new[] { true, false, false }, new[] { "ExampleClass", "ExampleClass_0", "ExampleClass_1" }.Select(n => Play.Named(n).activeSelf));
 	}
 }

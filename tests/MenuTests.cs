@@ -165,10 +165,12 @@ public class MenuTests
 	{
 		Play.NewGame();
 		var menu = Menu("LF", 1);
+		menu.Pos_AtDS.transform.localEulerAngles = new Vector3(0, 350f, 0);
 		for (int visit = 2; visit <= 3; visit++)
 		{
 			Assert.False(menu.Page_DinoPopUp.activeSelf);
 			Play.Do("tap Btn_Home_DS", "wait 3", "tap Btn_Forest_ST", "wait 3");
+			Assert.InRange(menu.MyGameCam.transform.localEulerAngles.y, 350f, 359.9f);
 		}
 		Assert.True(menu.Page_DinoPopUp.activeSelf);
 		Assert.Contains("[Store] Purchase not made", Play.Printed("tap Btn_Yes"));
@@ -274,6 +276,16 @@ public class MenuTests
 	{
 		Play.NewGame();
 		Assert.Contains("[Browser] opens market://search?q=pub:ExampleGameStudio", Play.Printed("wait 3", "tap Btn_Mg"));
+	}
+
+	[Fact]
+	public void TheCamButtonTurnsTheViewTheShortWayToTheNextViewpoint()
+	{
+		Play.NewGame();
+		var cams = Play.Named("CamScript").GetComponent<CamScript>();
+		cams.CamAtPos2.transform.localEulerAngles = new Vector3(0, 350f, 0);
+		Play.Do("tap Btn_Cam", "wait 0.5");
+		Assert.InRange(cams.Target.transform.localEulerAngles.y, 350f, 359.9f);
 	}
 
 	[Fact]

@@ -175,7 +175,8 @@ public class ServiceTests
 	{
 		Play.NewGame();
 		Func<string> video = () => string.Join("|", Play.Printed("click AdsManager ShowRewardedVideo Coins").Split('\n').Where(l => l.StartsWith("[Ad]")).Select(l => l.Trim()));
-		Assert.Equal("[Ad] Unity Ads rewarded video played to its end|[Ad] Unity Ads skippable video shown", video());
+		Assert.Equal("[Ad] Unity Ads rewarded video played to its end", video());
+		Assert.Equal("[Ad] Unity Ads skippable video shown", Play.Printed("click AdsManager ShowRewardedVideo None").Split('\n').Single(l => l.StartsWith("[Ad]")).Trim());
 		UnityVideoHandler.Instance.hasAd = false;
 		Assert.Equal("[Ad] Unity Ads: no rewarded video available|[Ad] Vungle rewarded video played to its end", video());
 		VungleAdsHandler.Instance.hasAd = false;
