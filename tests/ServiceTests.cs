@@ -174,9 +174,9 @@ public class ServiceTests
 	public void VideosComeFromTheFirstNetworkWithAnAd()
 	{
 		Play.NewGame();
-		Func<string> video = () => string.Join("|", Play.Printed("click AdsManager ShowRewardedVideo Coins").Split('\n').Where(l => l.StartsWith("[Ad]")).Select(l => l.Trim()));
+		string video(string type = "Coins") => string.Join("|", Play.Printed("click AdsManager ShowRewardedVideo " + type).Split('\n').Where(l => l.StartsWith("[Ad]")).Select(l => l.Trim()));
 		Assert.Equal("[Ad] Unity Ads rewarded video played to its end", video());
-		Assert.Equal("[Ad] Unity Ads skippable video shown", Play.Printed("click AdsManager ShowRewardedVideo None").Split('\n').Single(l => l.StartsWith("[Ad]")).Trim());
+		Assert.Equal("[Ad] Unity Ads skippable video shown", video("None"));
 		UnityVideoHandler.Instance.hasAd = false;
 		Assert.Equal("[Ad] Unity Ads: no rewarded video available|[Ad] Vungle rewarded video played to its end", video());
 		VungleAdsHandler.Instance.hasAd = false;
