@@ -19,7 +19,7 @@ public class AdsManager : ReadXML
     // Keeps tracks of other ads for every Show Interstitial call
     private string alternativeAdsString = string.Empty;//admob or others can be included
     protected internal bool canRequestAd = true;
-    private int nnn = 1;
+    private int unlockedDinos = 1;
 
     public static AdsManager Instance
     {
@@ -465,7 +465,7 @@ public class AdsManager : ReadXML
                 }
 
                 GameTimerHandler.myScript.Is_LevelFail = false;
-                GameTimerHandler.myScript.Is_Temp1 = false;
+                GameTimerHandler.myScript.Is_FailPageShown = false;
 
                 if (DinoCtrl_F.myScript)
                 {
@@ -639,12 +639,12 @@ public class AdsManager : ReadXML
         if (lvl >= 15)
             UnlockAch(8);
 
-        nnn = 1;
+        unlockedDinos = 1;
         for (int i = 0; i < PlayerProgress.gameData.allDinoDetails.Length; i++)
         {
             if (PlayerProgress.gameData.allDinoDetails[i].unlockStatus == 1)
-                nnn++;
-            if (nnn >= 10)
+                unlockedDinos++;
+            if (unlockedDinos >= 10)
                 UnlockAch(9);
         }
     }

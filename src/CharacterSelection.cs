@@ -83,8 +83,8 @@ public class CharacterSelection:MonoBehaviour {
     public GameObject discountobj;
     public Text previousamount,newamount;
 
-    bool testing;
-    int tt=0,requiredcoins;
+    bool sharedUnlockDone;
+    int statLevel=0,requiredcoins;
     public GameObject nomoney;
 	private void Awake() {
 		ins=this;
@@ -251,97 +251,97 @@ public class CharacterSelection:MonoBehaviour {
 		}
 	}
     private void Update() {
-        // Polls every frame for a completed share that unlocks dino 2. The testing flag makes this
-        // run at most once for each instance of the screen.
-        if(dino==2&&(PlayerProgress.gameData.allDinoDetails[dino-1].unlockStatus==0)&&AdsManager.Instance.IsShared&&!testing) {
-            testing=true;
+        // Polls every frame for a completed share that unlocks dino 2. The sharedUnlockDone flag makes
+        // this run at most once for each instance of the screen.
+        if(dino==2&&(PlayerProgress.gameData.allDinoDetails[dino-1].unlockStatus==0)&&AdsManager.Instance.IsShared&&!sharedUnlockDone) {
+            sharedUnlockDone=true;
             PlayerProgress.gameData.allDinoDetails[dino-1].unlockStatus=1;
             PlayGameServicesHandler.Instance.SaveData();
             CheckCharacter();
         }
     }
-	public void CharacterSelectionActions(string name1) {
+	public void CharacterSelectionActions(string action) {
 		// All actions are ignored while the store panel is open. Navigation runs after a 0.5 s
 		// delay so the button sound can play first.
 		if(!shopanel.activeInHierarchy) {
 			PlayButtonSound();
-            if(name1=="Left") {
+            if(action=="Left") {
                 Invoke("Left",0.5f);
             }
-            if(name1=="Right") {
+            if(action=="Right") {
             	Invoke("Right",0.5f);
             }
-            if(name1=="Play") {
+            if(action=="Play") {
             	Invoke("NextPage",0.5f);
             }
-            if(name1=="Back") {
+            if(action=="Back") {
             	Invoke("PreviousPage",0.5f);
             }
-            if(name1=="Store") {
+            if(action=="Store") {
             	Invoke("StorePage",0.5f);
             }
-            if(name1=="Unlock") {
+            if(action=="Unlock") {
                 print("unlock"+(dino-1));
                 // Purchase product number is 5 plus dino. For example, dino 3 buys product 8. A
                 // successful purchase is expected to call UnlockSuccess.
                 int productno=5+dino;
                 Purchaser.Instance.BuyProductID(productno);
             }
-            if(name1=="Buy1") {
+            if(action=="Buy1") {
             	ShowPopup();
             	titletext="Health";
             	titlepopup.text=titletext;
             	titleno=1;
             	health=PlayerProgress.gameData.allDinoDetails[dino-1].health;
-            	tt=health;
+            	statLevel=health;
             	// The next upgrade is priced by the current level, so level 3 costs buyvalues[3] =
             	// 450. buyvalues has 10 entries, so this lookup needs the stat to be below 10. The
             	// disabled button at 10 is what guards it.
             	totaltitletext.text="Get more 10% for "+buyvalues[health]+" cash";
             	requiredcoins=buyvalues[health];
             }
-            if(name1=="Buy2") {
+            if(action=="Buy2") {
             	ShowPopup();
             	titletext="Strength";
             	titlepopup.text=titletext;
             	titleno=2;
             	strength=PlayerProgress.gameData.allDinoDetails[dino-1].strength;
-            	tt=strength;
+            	statLevel=strength;
             	totaltitletext.text="Get more 10% for "+buyvalues[strength]+" cash";
             	requiredcoins=buyvalues[strength];
             }
-            if(name1=="Buy3") {
+            if(action=="Buy3") {
             	ShowPopup();
             	titletext="Power";
             	titlepopup.text=titletext;
             	titleno=3;
             	power=PlayerProgress.gameData.allDinoDetails[dino-1].power;
-            	tt=power;
+            	statLevel=power;
             	totaltitletext.text="Get more 10% for "+buyvalues[power]+" cash";
             	requiredcoins=buyvalues[power];
             }
-            if(name1=="Buy4") {
+            if(action=="Buy4") {
             	ShowPopup();
             	titletext="Speed";
             	titlepopup.text=titletext;
             	titleno=4;
-            	// This branch reads power, not speed, while its cost and tt come from the speed
-            	// field as set by CheckCharacter.
+            	// This branch reads power, not speed, while its cost and statLevel come from the
+            	// speed field as set by CheckCharacter.
             	power=PlayerProgress.gameData.allDinoDetails[dino-1].power;
-            	tt=speed;
+            	statLevel=speed;
             	totaltitletext.text="Get more 10% for "+buyvalues[speed]+" cash";
             	requiredcoins=buyvalues[speed];
             }
-            if(name1=="HidePopup") {
+            if(action=="HidePopup") {
             	HidePopup();
             }
-            if(name1=="Continue") {
+            if(action=="Continue") {
             	CheckBuy();
             }
-            if(name1=="Continue1") {
+            if(action=="Continue1") {
             	Purchaser.Instance.BuyProductID(19);
             }
-            if(name1=="HideDiscount") {
+            if(action=="HideDiscount") {
                 HideDiscount();
             }
 		}

@@ -175,8 +175,8 @@ public class Common:MonoBehaviour {
 	/// Damage equals 50 × attacker power ÷ own strength. With strength 50 and power 50 it is 50, so
 	/// two hits kill. Doubling strength halves the damage.
 	/// </summary>
-	public void CheckHealth(int power1) {
-		float factor=(float)strength/power1;
+	public void CheckHealth(int attackerPower) {
+		float factor=(float)strength/attackerPower;
 		float weight=100f/factor*0.5f;
 		health=health-weight;
 		if(gameObject.tag=="AI") {

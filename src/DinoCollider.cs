@@ -29,7 +29,7 @@ public class DinoCollider : MonoBehaviour
 		kills.Add(prey);
 		ScoreInGame += PointsPerKill;
 		Text_ScoreInGame.text = ScoreInGame.ToString();
-		PlayArea.mYScript.Text_Total_Lc.text = ScoreInGame.ToString();
+		PlayArea.myScript.Text_Total_Lc.text = ScoreInGame.ToString();
 		Killed(prey.name);
 	}
 

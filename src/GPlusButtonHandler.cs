@@ -64,9 +64,9 @@ public class GPlusButtonHandler : MonoBehaviour {
 		
 	}
 
-	public void SetPosition(int xxx,int yyy){
+	public void SetPosition(int x,int y){
 		if(this.PlusButton!=null){
-			this.PlusButton.SetPosition(xxx, yyy);
+			this.PlusButton.SetPosition(x, y);
 		}
 	}
 

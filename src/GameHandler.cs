@@ -53,7 +53,7 @@ public class GameHandler : MonoBehaviour
 	/// <summary>
 	/// Shuffled spawn-point indices 0..49, filled by CheckAINo and read by CheckAIPlacements.
 	/// </summary>
-	public List<int> no1;
+	public List<int> shuffledPoints;
 
 	#region Task System 
 
@@ -70,7 +70,7 @@ public class GameHandler : MonoBehaviour
 
 	public GameObject taskobj;
 	public Text timertext;
-	public int time1;
+	public int timerSeconds;
 	int min;
 	int sec;
 	bool timeup;
@@ -101,7 +101,7 @@ public class GameHandler : MonoBehaviour
 
 	#endregion
 
-	bool rr;
+	bool dialogsShown;
 	bool levelcompleted;
 
 	#endregion
@@ -225,44 +225,44 @@ public class GameHandler : MonoBehaviour
         if (CityTaskScript.myScript)
             CityTaskScript.myScript.TaskOut();
 
-        PlayArea.mYScript.Is_GameStarted = true;
+        PlayArea.myScript.Is_GameStarted = true;
     }
 
 
 	/// <summary>
-	/// Draws until no1 holds every value 0..49 once, then starts placement. Collecting all 50 takes
-	/// about 225 draws on average, roughly five recursive passes.
+	/// Draws until shuffledPoints holds every value 0..49 once, then starts placement. Collecting all
+	/// 50 takes about 225 draws on average, roughly five recursive passes.
 	/// </summary>
 	void CheckAINo()
 	{
 		for (int i = 0; i < 50; i++) 
 		{
 			int no = Random.Range (0, 50);
-			if (!no1.Contains (no) && no1.Count < 50) 
+			if (!shuffledPoints.Contains (no) && shuffledPoints.Count < 50) 
 			{
-				no1.Add (no);
+				shuffledPoints.Add (no);
 			}
 		}
-		if (no1.Count >= 50) {
+		if (shuffledPoints.Count >= 50) {
 			print ("reached");
 			StartCoroutine( "CheckAIPlacements");
 		}
-		if (no1.Count < 50) {
+		if (shuffledPoints.Count < 50) {
 			CheckAINo ();
 		}
 	}
 
     IEnumerator CheckAIPlacements()
     {
-		// Level 23 gives te 2, so spawned dinos get power 30 on levels up to 50.
-		int te = level / 10;
+		// Level 23 gives tens 2, so spawned dinos get power 30 on levels up to 50.
+		int tens = level / 10;
         for (int i = 0; i < 10; i++)
         {
             yield return new WaitForSeconds(0.01f);
             int no = Random.Range(0, 3);
             // The first 10 shuffled points get dinosaurs. aidino needs at least 10 entries and
             // aiposholder at least 50 children.
-            GameObject clone = Instantiate(aidino[UnityEngine.Random.Range(0, 10)], aiposholder.transform.GetChild(no1[i]).gameObject.transform.localPosition, Quaternion.identity);
+            GameObject clone = Instantiate(aidino[UnityEngine.Random.Range(0, 10)], aiposholder.transform.GetChild(shuffledPoints[i]).gameObject.transform.localPosition, Quaternion.identity);
             // In timed tasks every dino chases. Otherwise each is Idle, Patrol or Chase with
             // one-in-three odds.
             if(currentTask.surviveTime <= 0f)
@@ -288,7 +288,7 @@ public class GameHandler : MonoBehaviour
             }
 
 			if (level <= 50) {
-				clone.GetComponent<Common> ().power = (te + 1) * 10;
+				clone.GetComponent<Common> ().power = (tens + 1) * 10;
 			}
             dinolist.Add(clone);
         }
@@ -299,7 +299,7 @@ public class GameHandler : MonoBehaviour
             yield return new WaitForSeconds(0.01f);
             // Range(0, 3) yields 0, 1 or 2.
             int no = Random.Range(0, 3);
-            GameObject clone = Instantiate(aianimals[UnityEngine.Random.Range(0, 5)], aiposholder.transform.GetChild(no1[i]).gameObject.transform.localPosition, Quaternion.identity);
+            GameObject clone = Instantiate(aianimals[UnityEngine.Random.Range(0, 5)], aiposholder.transform.GetChild(shuffledPoints[i]).gameObject.transform.localPosition, Quaternion.identity);
             if (no == 1)
             {
                 clone.GetComponent<AIBehaviour>().type = AIBehaviour.AttackType.Idle;
@@ -333,7 +333,7 @@ public class GameHandler : MonoBehaviour
             timertext.transform.parent.gameObject.SetActive(true);
             // Invoke runs on scaled time, so the countdown stops while timeScale is 0.
             InvokeRepeating("DecrementTimer", 1f, 1f);
-			time1 =(int) currentTask.surviveTime;
+			timerSeconds =(int) currentTask.surviveTime;
 			timermode = true;
 			print ("timer mode");
 			totaltasks ++;
@@ -345,7 +345,7 @@ public class GameHandler : MonoBehaviour
             {
                 // -1 marks an untimed task, so CheckAIPlacements gives dinos random behaviours.
                 currentTask.surviveTime = -1;
-                time1 = 90;
+                timerSeconds = 90;
             }
             animalstokill = j+1;
             totalanimalstokill = animalstokill;
@@ -358,7 +358,7 @@ public class GameHandler : MonoBehaviour
             if (currentTask.surviveTime <= 0)
             {
                 currentTask.surviveTime = -1;
-                time1 = 90;
+                timerSeconds = 90;
             }
             dinotokill = j+1;
             // totalanimalstokill keeps the last target set, so the dino count wins when both flags
@@ -373,7 +373,7 @@ public class GameHandler : MonoBehaviour
             if (currentTask.surviveTime <= 0)
             {
                 currentTask.surviveTime = -1;
-                time1 = 90;
+                timerSeconds = 90;
             }
             searchforwater = true;
 			totaltasks++;
@@ -420,43 +420,43 @@ public class GameHandler : MonoBehaviour
 
     void IncrementTimer()
     {
-        time1++;
-        min = time1 / 60;
-        sec = time1 % 60;
+        timerSeconds++;
+        min = timerSeconds / 60;
+        sec = timerSeconds % 60;
         timertext.text = min.ToString("00") + ":" + sec.ToString("00");        
     }
     void DecrementTimer()
     {
         // At zero, clamp, stop the repeat and mark the task untimed before checking completion.
-        if ((time1 -= 1) <= 0)
+        if ((timerSeconds -= 1) <= 0)
         {
 			timeup = true;
-			time1 = 0;
+			timerSeconds = 0;
             currentTask.surviveTime = -1;
             CancelInvoke("DecrementTimer");
          
             CheckRequiredTasks();
         }
-        min = time1 / 60;
-        sec = time1 % 60;
+        min = timerSeconds / 60;
+        sec = timerSeconds % 60;
         timertext.text = min.ToString("00") + ":" + sec.ToString("00");        
     }
     #endregion
     #region Button Fuctions
-	public void InGameActions(string name1)
+	public void InGameActions(string action)
 	{
 		PlayButtonSound ();
-		if (name1 == "ShowTask") {
+		if (action == "ShowTask") {
 			ShowTask ();
 		}
-		if (name1 == "HideTask") {
+		if (action == "HideTask") {
 			HideTask ();
 		}
-		if (name1 == "Pause") {
+		if (action == "Pause") {
 			// ShowPause sets timeScale to 0 itself, so this delay still runs on normal time.
 			Invoke("ShowPause", 0.5f);
 		}
-		if (name1 == "Resume") {
+		if (action == "Resume") {
 			if (SettingsPage.sound) {
 				AudioListener.volume = 1f;
 			}
@@ -467,7 +467,7 @@ public class GameHandler : MonoBehaviour
 			Time.timeScale = 1;
 			pauseobj.SetActive (false);
 		}
-		if (name1 == "Retry") {
+		if (action == "Retry") {
 			if (SettingsPage.sound) {
 				AudioListener.volume = 1f;
 			}
@@ -476,10 +476,10 @@ public class GameHandler : MonoBehaviour
 			Time.timeScale = 1f;
 			Invoke ("Retry", 0.5f);
 		}
-		if (name1 == "Moregames") {
+		if (action == "Moregames") {
 			AdsManager.Instance.ShowMoreGames ();
 		}
-		if (name1 == "Home") {
+		if (action == "Home") {
 			if (SettingsPage.sound) {
 				AudioListener.volume = 1f;
 			}
@@ -487,30 +487,30 @@ public class GameHandler : MonoBehaviour
 			Time.timeScale = 1;
 			Invoke ("HomePage",0.5f);
 		}
-		if (name1 == "Next") {
+		if (action == "Next") {
 			Time.timeScale = 1;
 			Invoke ("NextPage",0.5f);
 		}
-		if (name1 == "Share") {
+		if (action == "Share") {
 			FacebookHandler.Instance.Share ();
 		}
-		if (name1 == "Sound") {
+		if (action == "Sound") {
 			SettingsPage.sound = !SettingsPage.sound;
 			CheckSound ();
 		}
-		if (name1 == "FreeCoins") {
+		if (action == "FreeCoins") {
 			AdsManager.Instance.ShowRewardedVideo (RewardType.Coins);
 		}
-		if (name1 == "Whatsapp") {
+		if (action == "Whatsapp") {
 			BigCodeLibHandler.Instance.WhatsAppShare (AdsManager.Instance.shareWhatsappUrl);
 		}
-		if (name1 == "Reward2") {
+		if (action == "Reward2") {
 			AdsManager.Instance.ShowRewardedVideo (RewardType.Unlock);
 		}
-		if (name1 == "Flike") {
+		if (action == "Flike") {
 			Application.OpenURL ("https://www.facebook.com/examplegamestudio/");
 		}
-		if (name1 == "Store") {
+		if (action == "Store") {
 			Invoke ("StorePage", 0.5f);
 		}
 	}
@@ -547,7 +547,7 @@ public class GameHandler : MonoBehaviour
             return;
         }
         levelcompleted = true;
-        PlayArea.mYScript.Is_GameStarted = false;
+        PlayArea.myScript.Is_GameStarted = false;
         ShowCompletePage();
     }
 
@@ -716,9 +716,9 @@ public class GameHandler : MonoBehaviour
 		{
 			AdsManager.Instance.SetStatusWithDelay(ReachedPage.LevelComplete, AdsManager.Instance.levelCompleteAdDelay, 0);
 		}
-		// rr limits the share and rate dialogs to once per GameHandler instance.
-		if (!rr && AdsManager.Instance) {
-			rr = true;
+		// dialogsShown limits the share and rate dialogs to once per GameHandler instance.
+		if (!dialogsShown && AdsManager.Instance) {
+			dialogsShown = true;
 			AdsManager.Instance.ShowShareDialog (level);
 			AdsManager.Instance.ShowRateDialog (level);
 		}

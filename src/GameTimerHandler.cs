@@ -7,7 +7,7 @@ public class GameTimerHandler : MonoBehaviour
 	public static GameTimerHandler myScript;
 	public float mf_LevelCompleteTimer;
 	public bool Is_LevelFail;
-	public bool Is_Temp1;
+	public bool Is_FailPageShown;
 
 	void Awake()
 	{
@@ -16,7 +16,7 @@ public class GameTimerHandler : MonoBehaviour
 
 	void Update()
 	{
-		if (!PlayArea.mYScript.Is_GameStarted || Is_LevelFail)
+		if (!PlayArea.myScript.Is_GameStarted || Is_LevelFail)
 			return;
 
 		mf_LevelCompleteTimer -= Time.deltaTime;
@@ -24,9 +24,9 @@ public class GameTimerHandler : MonoBehaviour
 		{
 			mf_LevelCompleteTimer = 0;
 			Is_LevelFail = true;
-			if (!Is_Temp1)
+			if (!Is_FailPageShown)
 			{
-				Is_Temp1 = true;
+				Is_FailPageShown = true;
 				GameHandler.ins.ShowFailPage();
 			}
 		}

@@ -42,7 +42,7 @@ public class LevelWin_Page : MonoBehaviour
     {
         delay = 0;
 
-		Text_Total_Lc.text =  "Total Score: " + PlayArea.mYScript.Text_Total_Lc.text;
+		Text_Total_Lc.text =  "Total Score: " + PlayArea.myScript.Text_Total_Lc.text;
 
         // City_Theme reads its score from DinoCollider; any other scene reads it from
         // DinoCollider_F.

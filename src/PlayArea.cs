@@ -3,12 +3,12 @@ using UnityEngine.UI;
 
 public class PlayArea : MonoBehaviour
 {
-	public static PlayArea mYScript;
+	public static PlayArea myScript;
 	public bool Is_GameStarted;
 	public Text Text_Total_Lc;
 
 	void Awake()
 	{
-		mYScript = this;
+		myScript = this;
 	}
 }

@@ -36,23 +36,22 @@ public class RoamAnim1 : MonoBehaviour
             if (DistanceBt <= DistanceToFind)
             {
                 LookingToDino();
-                // Move goes along local back and Move1 along local forward. Each flag pair picks
-                // one.
+                // Each flag pair picks MoveBack or MoveForward.
                 if (TowardsDino && !Is_ToFixAngle)
                 {
-                    Move();
+                    MoveBack();
                 }
                 else if (Is_ToFixAngle && TowardsDino)
                 {
-                    Move1();
+                    MoveForward();
                 }
                 else if (!TowardsDino && Is_ToFixAngle)
                 {
-                    Move1();
+                    MoveForward();
                 }
                 else
                 {
-                    Move();
+                    MoveBack();
                 }
                 if (Is_Hunt)
                 {
@@ -89,11 +88,11 @@ public class RoamAnim1 : MonoBehaviour
             }
         }
     }
-    void Move()
+    void MoveBack()
     {
         Animal1.transform.Translate(Vector3.back * Time.deltaTime * (Animal1Speed));
     }
-    void Move1()
+    void MoveForward()
     {
         Animal1.transform.Translate(Vector3.forward * Time.deltaTime * (Animal1Speed));
     }

@@ -100,7 +100,7 @@ public class LevelTests
 	public void CreaturesTakeDistinctShuffledPointsAndActOnTheirBehaviours()
 	{
 		var level = Play.Level(1);
-		var points = level.no1.Take(10).Concat(level.no1.Skip(40)).Select(i => level.aiposholder.transform.GetChild(i).position).ToList();
+		var points = level.shuffledPoints.Take(10).Concat(level.shuffledPoints.Skip(40)).Select(i => level.aiposholder.transform.GetChild(i).position).ToList();
 		var all = level.dinolist.Concat(level.animallist).ToList();
 		Assert.Equal(20, points.Distinct().Count());
 		var player = Play.Named("Player").transform.position;
