@@ -454,8 +454,7 @@ public class AdsManager : ReadXML
                     MenuScript.myScript.UnlockDinosaurWatchVideo();
                     break;
                 }
-                int addCoins = GameHandler.ins.reward;
-                AddCoins(addCoins, true);
+                AddCoins(GameHandler.ins.reward, true);
                 GameHandler.ins.DoublleReward();
                 break;
             case RewardType.WatchToResume:

@@ -47,7 +47,7 @@ public class CharMovement : MonoBehaviour {
 		for (int i=1;i < Path_Points1.Count;i++) {
 			// Entry 0 is PathParent's own Transform, so child i goes to slot i-1; Path1 needs at
 			// least Count-1 slots.
-			this.Path1 [i - 1] = (Transform) (Path_Points1 [i]).transform;
+			this.Path1 [i - 1] = Path_Points1 [i].transform;
 		}
 		
 		Invoke("Move",0.2f);

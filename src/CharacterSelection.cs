@@ -103,11 +103,10 @@ public class CharacterSelection:MonoBehaviour {
 		UpdateCoins();
 
 		shopanel.SetActive(false);
-        int showdiscount=int.Parse(AdsManager.Instance.discountshow);
         // The discount shows only when the remote flag is 1, on the first counted visit, and when
         // the "Discount" pref is not 1. Incrementing afterwards keeps it from showing again until
         // the counter wraps.
-        if(showdiscount==1&&reachedupgrade==1&&PlayerPrefs.GetInt("Discount")!=1) {
+        if(int.Parse(AdsManager.Instance.discountshow)==1&&reachedupgrade==1&&PlayerPrefs.GetInt("Discount")!=1) {
            
             ShowDiscount();
             reachedupgrade++;
@@ -235,9 +234,8 @@ public class CharacterSelection:MonoBehaviour {
 	/// price. With too few coins it flashes the no-money panel for one second.
 	/// </summary>
 	public void BuyCharacter() {
-		int coins=PlayerProgress.gameData.coins;
 		int amount=characterprices[dino-1];
-		if(coins>=amount) {
+		if(PlayerProgress.gameData.coins>=amount) {
 			PlayerProgress.gameData.allDinoDetails[dino-1].unlockStatus=1;
 			PlayerProgress.gameData.coins=PlayerProgress.gameData.coins-amount;
 			PlayGameServicesHandler.Instance.SaveData();
@@ -284,8 +282,7 @@ public class CharacterSelection:MonoBehaviour {
                 print("unlock"+(dino-1));
                 // Purchase product number is 5 plus dino. For example, dino 3 buys product 8. A
                 // successful purchase is expected to call UnlockSuccess.
-                int productno=5+dino;
-                Purchaser.Instance.BuyProductID(productno);
+                Purchaser.Instance.BuyProductID(5+dino);
             }
             if(action=="Buy1") {
             	ShowPopup();
@@ -351,8 +348,7 @@ public class CharacterSelection:MonoBehaviour {
 	/// when the popup opened. The data is saved before the screen is redrawn.
 	/// </summary>
 	void CheckBuy() {
-		int coins=PlayerProgress.gameData.coins;
-		if(coins>=requiredcoins) {
+		if(PlayerProgress.gameData.coins>=requiredcoins) {
 		    if(titleno==1) {
                 print(PlayerProgress.gameData.allDinoDetails[dino-1].health);
             	PlayerProgress.gameData.allDinoDetails[dino-1].health=PlayerProgress.gameData.allDinoDetails[dino-1].health+1;

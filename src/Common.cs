@@ -11,7 +11,7 @@ public class Common:MonoBehaviour {
 	public GameObject handler;
 	private float dist;
 	public bool onground;
-	bool test,eat;
+	bool attackLanded,eat;
 	public float health=100f;
 	public int strength=50;
 	public int power=50;
@@ -29,16 +29,14 @@ public class Common:MonoBehaviour {
 	}
 
 	private void OnTriggerStay(Collider col) {
-		ParticleSystem ripples=rippleseffect;
-		ParticleSystem splashes=splasheffect;
 		currentpos=transform.position;
 		// Layer 4 is Unity's built-in Water layer. Ripple and splash effects spawn at water
 		// height, but only after the creature has moved more than 2 units since the last ripple.
 		if(col.gameObject.layer==4) {
 			dist=Vector3.Distance(lastpos,currentpos);
 			if(dist>2f) {
-				ripples=Instantiate(ripples,new Vector3(transform.position.x,col.transform.position.y,transform.position.z),Quaternion.identity);
-				splashes=Instantiate(splashes,new Vector3(transform.position.x,col.transform.position.y,transform.position.z),Quaternion.identity);
+				ParticleSystem ripples=Instantiate(rippleseffect,new Vector3(transform.position.x,col.transform.position.y,transform.position.z),Quaternion.identity);
+				ParticleSystem splashes=Instantiate(splasheffect,new Vector3(transform.position.x,col.transform.position.y,transform.position.z),Quaternion.identity);
 				lastpos=ripples.transform.position;
 				Destroy(ripples.gameObject,2f);
 				Destroy(splashes.gameObject,1f);
@@ -72,9 +70,8 @@ public class Common:MonoBehaviour {
 			aiaftereat=col.transform.root.gameObject;
 			Destroy(col.gameObject.GetComponent<Rigidbody>());
 			col.transform.root.gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			ParticleSystem bloodeffect1=GetComponent<Common>().bloodeffect;
-			bloodeffect1=Instantiate(bloodeffect1,GetComponent<CommonPlayer>().jaw.transform.position,Quaternion.identity);
-			Destroy(bloodeffect1.gameObject,2f);
+			ParticleSystem blood=Instantiate(bloodeffect,GetComponent<CommonPlayer>().jaw.transform.position,Quaternion.identity);
+			Destroy(blood.gameObject,2f);
 			iTween.ScaleTo(col.gameObject,iTween.Hash("x",0,"y",0,"z",0,"delay",6,"islocal",true));
 			Invoke("Eating",3f);
 			Destroy(aiaftereat,6f);
@@ -84,9 +81,8 @@ public class Common:MonoBehaviour {
 		handler.GetComponent<GameHandler>().CheckRequiredTasks();
 	}
 	private void OnTriggerEnter(Collider col) {
-		ParticleSystem splashes=splasheffect;
 		if(col.gameObject.layer==4) {
-			splashes=Instantiate(splashes,transform.position,Quaternion.identity);
+			ParticleSystem splashes=Instantiate(splasheffect,transform.position,Quaternion.identity);
 			if(gameObject.tag=="Dinos") {
 				GetComponent<Player>().drinkbutton.SetActive(true);
 			}
@@ -102,9 +98,8 @@ public class Common:MonoBehaviour {
 		}
 	}
 	private void OnTriggerExit(Collider col) {
-		ParticleSystem splashes=splasheffect;
 		if(col.gameObject.layer==4) {
-			splashes=Instantiate(splashes,transform.position,Quaternion.identity);
+			ParticleSystem splashes=Instantiate(splasheffect,transform.position,Quaternion.identity);
 			Destroy(splashes.gameObject,2f);
 			if(gameObject.tag=="Dinos") {
 				GetComponent<Player>().drinkbutton.SetActive(false);
@@ -128,16 +123,15 @@ public class Common:MonoBehaviour {
 			eat=false;
 		}
 		if(anim.GetInteger("Attack")!=1) {
-			test=false;
+			attackLanded=false;
 		}
 		if((col.gameObject.transform.root.gameObject.tag=="AI"||col.gameObject.tag=="Dinos"||col.gameObject.transform.root.gameObject.tag=="Dinos")) {
-			// The test flag allows one hit for each attack. It resets only once Attack is no
+			// The attackLanded flag allows one hit for each attack. It resets only once Attack is no
 			// longer 1. The damage is applied to the Common on the collided object itself.
-			if(anim.GetInteger("Attack")==1&&!test) {
-				test=true;
-				ParticleSystem bloodeffect1=GetComponent<Common>().bloodeffect;
-				bloodeffect1=Instantiate(bloodeffect1,col.contacts[0].point,Quaternion.identity);
-				Destroy(bloodeffect1.gameObject,2f);
+			if(anim.GetInteger("Attack")==1&&!attackLanded) {
+				attackLanded=true;
+				ParticleSystem blood=Instantiate(bloodeffect,col.contacts[0].point,Quaternion.identity);
+				Destroy(blood.gameObject,2f);
 				col.gameObject.GetComponent<Common>().CheckHealth(power);
 			}
 		}
@@ -157,9 +151,8 @@ public class Common:MonoBehaviour {
 			aiaftereat=col.transform.root.gameObject;
 			Destroy(col.gameObject.GetComponent<Rigidbody>());
 			col.gameObject.transform.GetChild(0).gameObject.SetActive(false);
-			ParticleSystem bloodeffect1=GetComponent<Common>().bloodeffect;
-			bloodeffect1=Instantiate(bloodeffect1,GetComponent<CommonPlayer>().jaw.transform.position,Quaternion.identity);
-			Destroy(bloodeffect1.gameObject,2f);
+			ParticleSystem blood=Instantiate(bloodeffect,GetComponent<CommonPlayer>().jaw.transform.position,Quaternion.identity);
+			Destroy(blood.gameObject,2f);
 			iTween.ScaleTo(col.gameObject,iTween.Hash("x",0,"y",0,"z",0,"delay",6,"islocal",true));
 			Invoke("Eating",3f);
 			Destroy(aiaftereat,6f);

@@ -26,8 +26,6 @@ public class CommonPlayer:MonoBehaviour {
 	/// named "healthbar" with an Image.
 	/// </summary>
 	public void UpdateHealthbar() {
-		float f=GetComponent<Common>().health;
-		float fillamount=f/100f;
-		healthbar.GetComponent<Image>().fillAmount=fillamount;
+		healthbar.GetComponent<Image>().fillAmount=GetComponent<Common>().health/100f;
 	}
 }

@@ -19,7 +19,7 @@ public class DailyReward : MonoBehaviour {
 
     public int[] totalcoinsadded;
 
-	bool testing;
+	bool claimed;
 
     public Text coinstext;
 
@@ -33,13 +33,12 @@ public class DailyReward : MonoBehaviour {
     }
 	void Start()
 	{
-		testing = false;
+		claimed = false;
         UpdateCoins();
 		// First run has no "Daily" key, so seed the date, a streak of 1 and an unclaimed state
 		// before dayCheck reads them.
 		if (PlayerPrefs.GetInt ("Daily") <= 0) {
-			DateTime current = DateTime.Now;
-			PlayerPrefs.SetString ("PlayDate", current.ToString());
+			PlayerPrefs.SetString ("PlayDate", DateTime.Now.ToString());
 			PlayerPrefs.SetInt("Daily", 1);
 			PlayerPrefs.SetInt ("TotalDays", 1);
             PlayerPrefs.SetInt ("RewardClaimed", 0);
@@ -48,16 +47,15 @@ public class DailyReward : MonoBehaviour {
 	}
     public void dayCheck()
     {
-		string lastday= PlayerPrefs.GetString ("PlayDate");
 		// PlayDate is written with DateTime.ToString and read back with Convert.ToDateTime, both
 		// in the current culture's format.
-		DateTime stringDate = System.Convert.ToDateTime(lastday);
+		DateTime lastDate = System.Convert.ToDateTime(PlayerPrefs.GetString ("PlayDate"));
 		DateTime newDate = DateTime.Now;
-		Debug.Log ("LastDay: " + stringDate);
+		Debug.Log ("LastDay: " + lastDate);
 		Debug.Log ("CurrDay: " + newDate);
 		// Days counts whole 24-hour spans, not calendar days: last play at 23:00 and now 08:00 the
 		// next morning gives 0.
-		TimeSpan difference = newDate.Subtract(stringDate);
+		TimeSpan difference = newDate.Subtract(lastDate);
 
 		if (difference.Days < 1 && PlayerPrefs.GetInt ("RewardClaimed")==0) {
 			print ("today");
@@ -76,8 +74,7 @@ public class DailyReward : MonoBehaviour {
 		if (difference.Days >= 1 && difference.Days<2)
         {
 			Debug.Log ("New Reward!");
-			string newday = System.Convert.ToString(newDate);
-			PlayerPrefs.SetString ("PlayDate", newday);
+			PlayerPrefs.SetString ("PlayDate", System.Convert.ToString(newDate));
 
 			totaldays = PlayerPrefs.GetInt ("TotalDays");
 			PlayerPrefs.SetInt ("TotalDays", totaldays + 1);
@@ -87,8 +84,7 @@ public class DailyReward : MonoBehaviour {
 	
 		if (difference.Days >= 2) {
 			PlayerPrefs.SetInt ("TotalDays", 1);
-			DateTime current = DateTime.Now;
-			PlayerPrefs.SetString ("PlayDate", current.ToString());
+			PlayerPrefs.SetString ("PlayDate", DateTime.Now.ToString());
 			PlayerPrefs.SetInt ("RewardClaimed", 0);
 			Debug.Log ("total days greater than 1");
 		}
@@ -145,8 +141,8 @@ public class DailyReward : MonoBehaviour {
 		ShowPointsEarned();
 
 		
-		if (!testing) {
-			testing=true;
+		if (!claimed) {
+			claimed=true;
 		}
 	}
 }

@@ -38,8 +38,7 @@ public class FPSHUD : MonoBehaviour
   if( timeleft <= 0.0 )
   {
    float fps = accum/frames;
-   string format = System.String.Format("{0:F2} FPS",fps);
-   GetComponent<GUIText>().text = format;
+   GetComponent<GUIText>().text = System.String.Format("{0:F2} FPS",fps);
    
    // Red below 10, yellow from 10 to under 30, green from 30 up.
    if(fps < 10)

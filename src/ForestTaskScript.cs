@@ -307,7 +307,6 @@ public class ForestTaskScript : MonoBehaviour
     }
     void AssignTask()
     {
-        int y = level % 10;
          // count is the tens digit of the level. For example, level 27 gives 2.
          count = level / 10;
 

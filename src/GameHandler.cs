@@ -726,7 +726,6 @@ public class GameHandler : MonoBehaviour
 	}
 	void CheckAch()
 	{
-		int fl = PlayerPrefs.GetInt ("Level")+PlayerPrefs.GetInt ("Level1");
 		PlayGameServicesHandler.Instance.PushScoreToLeaderBoard(PlayerProgress.gameData.coins,null);
 		AdsManager.Instance.CheckAchievements ();
 	}
